@@ -1,0 +1,16 @@
+using TelroTor.Model;
+using TelroTor.Model.Api;
+
+namespace TelroTor.PostgreSql
+{
+    /// <summary>
+    /// Marks screen data as belonging to the PostgreSQL application.
+    /// </summary>
+    public class PostgreSqlBridgeScreenData : BridgeScreenData
+    {
+        public PostgreSqlBridgeScreenData() : base()
+        {
+            this.Application = "APP_POSTGRESQL";
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using TelroTor.Model;
+
+namespace TelroTor.TFS
+{
+	public class TFSBridgeScreenData : BridgeScreenData
+	{
+		public TFSBridgeScreenData()
+		{
+			Application = "APP_TFS";
+		}
+	}
+}

@@ -1,0 +1,12 @@
+using TelroTor.Model;
+
+namespace TelroTor.Windows
+{
+    public class WindowsBridgeScreenData : BridgeScreenData
+    {
+        public WindowsBridgeScreenData()
+        {
+            Application = "APP_WINDOWS";
+        }
+    }
+}
