@@ -1,7 +1,6 @@
 using Android.Content;
 using Android.Views;
 using Android.Widget;
-using TelroTor.AdapterContracts;
 using Android.Support.V4.Content;
 using Android.Graphics;
 using TelroTor.Fragments;

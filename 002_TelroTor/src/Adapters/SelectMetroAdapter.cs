@@ -1,7 +1,6 @@
 using Android.Content;
 using Android.Views;
 using Android.Widget;
-using TelroTor.AdapterContracts;
 using TelroTor.Instruments;
 using TelroTor.Model;
 using Android.Support.V4.Content;

@@ -3,7 +3,6 @@ using Android.Content;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
-using TelroTor.Constants;
 using TelroTor.Controls;
 using TelroTor.Fragments;
 using TelroTor.Generic;

@@ -1,5 +1,4 @@
 using TelroTor.Bridge;
-using TelroTor.Constants;
 using TelroTor.Fragments;
 using TelroTor.Instruments;
 using TelroTor.Model;
@@ -131,7 +130,7 @@ namespace TelroTor.Controllers
                 if (bridgeResponse?.SingleResponse?.Success == true)
                 {
                     // The first row of a successful response is taken as the token.
-                    BridgeCaller.Token = bridgeResponse.SingleResponse.Rows[0];
+                    BridgeCaller.Token = (string)bridgeResponse.SingleResponse.Rows[0];
                     PurchaseCheck();
                 }
             };

@@ -160,7 +160,7 @@ namespace TelroTor.Controllers
             // With no callback set, tapping a file does nothing.
             if (FileBrowserFragment.OpenSave != null)
             {
-                if (FileBrowserFragment.FileBrowserType == FileBrowserTypes.Save)
+                if (FileBrowserFragment.FileBrowserType == FileBrowserType.Save)
                 {
                     Save(fileInfo);
                 }

@@ -1,7 +1,6 @@
 using TelroTor.Instruments;
 using TelroTor.Model;
 using TelroTor.Fragments;
-using TelroTor.Implementation;
 using System.Collections.Generic;
 
 namespace TelroTor.Controllers

@@ -8,7 +8,6 @@ using Newtonsoft.Json;
 using TelroTor.Adapters;
 using TelroTor.Bridge;
 using TelroTor.Controls;
-using TelroTor.Exceptions;
 using TelroTor.Fragments;
 using TelroTor.Generic;
 using TelroTor.Instruments;

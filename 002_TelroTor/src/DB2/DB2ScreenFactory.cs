@@ -1,7 +1,6 @@
 namespace TelroTor.DB2
 {
 	using TelroTor.Adapters;
-	using TelroTor.Bridges;
 	using TelroTor.Controllers;
 	using TelroTor.Fragments;
 	using TelroTor.Instruments;

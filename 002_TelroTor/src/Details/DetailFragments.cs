@@ -8,6 +8,8 @@ using System.Linq;
 
 namespace TelroTor.Details
 {
+    using Bridge = TelroTor.Model.Bridge;
+
     public class DirectoryDetailFragment : DetailFragment
     {
         public DirectoryDetailFragment()

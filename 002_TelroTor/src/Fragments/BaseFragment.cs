@@ -9,7 +9,6 @@ using TelroTor.Instruments;
 using TelroTor.Interfaces;
 using TelroTor.Controllers;
 using TelroTor.Model;
-using TelroTor.Delegates;
 using TelroTor.Controls;
 
 namespace TelroTor.Fragments

@@ -7,12 +7,10 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using TelroTor.Adapters;
-using TelroTor.Business;
 using TelroTor.Controllers;
 using TelroTor.Controls;
 using TelroTor.Instruments;
 using TelroTor.Model;
-using TelroTor.Operations;
 
 namespace TelroTor.Fragments {
 	/// <summary>

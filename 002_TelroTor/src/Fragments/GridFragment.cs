@@ -12,7 +12,6 @@ using Android.Views;
 using Android.Widget;
 using Android.Webkit;
 
-using TelroTor.Activities;
 using TelroTor.Adapters;
 using TelroTor.Controls;
 using TelroTor.Instruments;

@@ -15,8 +15,13 @@ namespace TelroTor.Instruments
     public static class MessageHelper
     {
         #region Public Methods
-        public static void ShowMessage(string message, bool error = false)
+        private static string shownMessage;
+
+        /// <param name="ignore">Drops the message while the same text is still on screen.</param>
+        public static void ShowMessage(this string message, bool error = false, bool ignore = false)
         {
+            if (ignore && message == shownMessage) return;
+            shownMessage = message;
             var title = error ? ResourceManager.GetString(Resource.String.error) : ResourceManager.GetString(Resource.String.information);
 
             // Needs a live MainActivity; dialogs cannot be built from the application context.
@@ -26,6 +31,7 @@ namespace TelroTor.Instruments
             alert.SetCancelable(false);
             alert.SetNegativeButton(ResourceManager.GetString(Resource.String.ok), (s, e) =>
             {
+                shownMessage = null;
                 (s as AlertDialog)?.Cancel();
             }).Create();
 
@@ -40,7 +46,7 @@ namespace TelroTor.Instruments
         /// <summary>
         /// Logs with the stack trace only in debug mode, but always shows the message text.
         /// </summary>
-        public static void ShowException(Exception ex)
+        public static void ShowException(this Exception ex)
         {
             if (TelroTorApplication.CurrentApplication.Preferences.Debug)
             {
@@ -49,7 +55,7 @@ namespace TelroTor.Instruments
             ShowMessage(ex.ExceptionMessage(), true);
         }
 
-        public static void LogException(Exception ex)
+        public static void LogException(this Exception ex)
         {
             FileManager.LogMessage(ex.ExceptionMessage(true));
         }

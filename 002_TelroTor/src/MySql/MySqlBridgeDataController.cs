@@ -4,7 +4,6 @@ using System.Linq;
 
 using TelroTor.Model;
 using TelroTor.Bridge;
-using TelroTor.Constants;
 using TelroTor.Instruments;
 using TelroTor.Controllers;
 

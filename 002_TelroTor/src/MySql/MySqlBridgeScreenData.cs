@@ -1,6 +1,5 @@
 using TelroTor.Model;
 using TelroTor.Bridge;
-using TelroTor.Constants;
 
 namespace TelroTor.MySql
 {

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using TelroTor.Fragments;
 using TelroTor.Instruments;
 using TelroTor.Model;
-using TelroTor.Constants;
 
 namespace TelroTor.MySql
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using TelroTor.Model;
 using TelroTor.Instruments;
-using TelroTor.Constants;
 using TelroTor.Controllers;
 using TelroTor.Bridge;
 

@@ -4,10 +4,8 @@ using TelroTor.Controllers;
 using Android.Content.Res;
 using TelroTor.Instruments;
 using TelroTor.Model;
-using TelroTor.Data;
 using TelroTor.Fragments;
 using System.Linq;
-using TelroTor.BeanyWare;
 
 namespace TelroTor.Oracle
 {

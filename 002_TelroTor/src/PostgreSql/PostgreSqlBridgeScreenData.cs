@@ -1,5 +1,4 @@
 using TelroTor.Model;
-using TelroTor.Model.Api;
 
 namespace TelroTor.PostgreSql
 {

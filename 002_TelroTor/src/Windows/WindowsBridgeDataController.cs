@@ -6,7 +6,6 @@ using TelroTor.Instruments;
 using TelroTor.Model;
 using System.Collections.Generic;
 using TelroTor.Fragments;
-using TelroTor.Instruments.Converters;
 
 namespace TelroTor.Windows
 {
@@ -61,9 +60,7 @@ namespace TelroTor.Windows
             if (!isRowSelected())
                 return;
 
-            // The site prompt reuses the application pool wording, so Restart reads "Recycle the
-            // Site?". ChangeSiteStatus, however, sends GetServiceAction's "Restart".
-            MessageHelper.ConfirmMessage(Fragment.MainActivity, ResourceManager.GetString(Resource.String.confirmation), GetApplicationPoolAction(button) + " the Site?", ResourceManager.GetString(Resource.String.ok), ResourceManager.GetString(Resource.String.cancel),
+            MessageHelper.ConfirmMessage(Fragment.MainActivity, ResourceManager.GetString(Resource.String.confirmation), GetServiceAction(button) + " the Site?", ResourceManager.GetString(Resource.String.ok), ResourceManager.GetString(Resource.String.cancel),
                                         delegate
                                         {
                                             ChangeSiteStatus(button);
@@ -133,7 +130,7 @@ namespace TelroTor.Windows
         /// </summary>
         public override bool SaveRow(object data, DetailFragment detailFragment)
         {
-            if (detailFragment is WindowsDetailFragment)
+            if (detailFragment is WindowsUserDetailFragment)
                 return saveUser(data, detailFragment);
 
             if (detailFragment is WindowsNewPasswordFragment)
@@ -489,7 +486,7 @@ namespace TelroTor.Windows
             {
                 if (bridgeResponse?.SingleResponse?.Success == true)
                 {
-                    MessageHelper.ShowMessage(ResourceManager.GetString(Resource.String.machine), false);
+                    MessageHelper.ShowMessage(ResourceManager.GetString(Resource.String.machineStateChanged), false);
                     GridFragment.RefreshView();
                 }
             };
@@ -595,9 +592,8 @@ namespace TelroTor.Windows
                 calendarDate = DateTime.Now.AddDays(-1);
 
             // Sent as text in a fixed format, e.g. 2 March 2024 at 14:05 becomes "2024/03/02
-            // 14:05". Seconds are dropped. The "/" is a custom-format date separator, so the
-            // current culture may replace it.
-            return calendarDate.Value.ToString("yyyy/MM/dd HH:mm");
+            // 14:05". Seconds are dropped.
+            return calendarDate.Value.ToString("yyyy/MM/dd HH:mm", System.Globalization.CultureInfo.InvariantCulture);
         }
 
         void RemoveUser()
