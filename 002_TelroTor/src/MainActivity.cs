@@ -107,6 +107,7 @@ namespace TelroTor
             ApplyTheme();
             ApplyBackground();
             ShowHideStatusBar();
+            SetSslValidation();
 
             if (!Instruments.Application.IsSqlProg())
             {

@@ -99,6 +99,7 @@ namespace TelroTor.Adapters
             // Resetting the widths makes initColumns measure again, because the columns may have
             // changed since the last refresh.
             this.columnWidths = null;
+            dynamicImages.Clear();
             CreateHeader();
             // Assigning the adapter again makes the list rebuild its rows with the new widths.
             tableContent.Adapter = this;

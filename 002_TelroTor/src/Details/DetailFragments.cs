@@ -305,6 +305,7 @@ namespace TelroTor.Details
 
                 Repository.UpdatePreferences(preferences);
                 TelroTorApplication.CurrentApplication.Preferences = preferences;
+                MainActivity.SetSslValidation();
 
                 if (change)
                 {

@@ -108,8 +108,7 @@ namespace TelroTor.Model
             }
             var remainder = screenWidth % (requiredWidth * columns);
             var addSpace = remainder / columns;
-            // The margin is already in pixels but is added to dp before converting again.
-            var rowHeight = ResourceManager.dpToPx(50 + margin);
+            var rowHeight = ResourceManager.dpToPx(50) + margin;
             var itemscreen = (metrics.HeightPixels / rowHeight) * columns;
             return itemscreen + 2;
         }

@@ -104,7 +104,7 @@ namespace TelroTor.TFS
 				string.Empty,
 				string.Empty
 			};
-			title = GetColumnValueInScreen("SCREEN_TFS_CHANGESET_CHANGES_ID", "Item", TFSSourceFragment.Parent)?.ToString();
+			title = GetColumnValueInScreen("SCREEN_TFS_LABEL_ITEMS_ID", "Item", TFSSourceFragment.Parent)?.ToString();
 			LoadSource(param);
 		}
 
