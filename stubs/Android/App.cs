@@ -16,7 +16,6 @@ namespace Android.App
     public sealed class ApplicationAttribute : Attribute
     {
         public bool Debuggable { get; set; }
-        public string Label { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
@@ -27,7 +26,7 @@ namespace Android.App
         public string Icon { get; set; }
     }
 
-    public enum Result { Canceled = 0, FirstUser = 1, Ok = -1 }
+    public enum Result { Canceled = 0, Ok = -1 }
 
     public enum FragmentTransit { None = 0, FragmentOpen = 4097, FragmentFade = 4099, FragmentClose = 8194 }
 

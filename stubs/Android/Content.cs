@@ -16,7 +16,7 @@ using Android.Util;
 namespace Android.Content
 {
     [Flags]
-    public enum ActivityFlags { GrantReadUriPermission = 1, GrantWriteUriPermission = 2, NewTask = 0x10000000 }
+    public enum ActivityFlags { GrantReadUriPermission = 1 }
 
     public enum DialogButtonType { Positive = -1, Negative = -2, Neutral = -3 }
 
@@ -106,16 +106,12 @@ namespace Android.Content
         public string Action { get; }
         public string Type { get; private set; }
         public ActivityFlags Flags { get; private set; }
-        internal IReadOnlyDictionary<string, object> Extras => extras;
 
         public virtual Intent SetType(string type) { Type = type; return this; }
         public virtual Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
         public virtual Intent PutExtra(string name, string value) { extras[name] = value; return this; }
         public virtual Intent PutExtra(string name, string[] value) { extras[name] = value; return this; }
         public virtual Intent PutExtra(string name, Android.OS.IParcelable value) { extras[name] = value; return this; }
-        public virtual string GetStringExtra(string name) => extras.TryGetValue(name, out var v) ? v as string : null;
-        public virtual string[] GetStringArrayExtra(string name) => extras.TryGetValue(name, out var v) ? v as string[] : null;
-        public virtual Java.Lang.Object GetParcelableExtra(string name) => extras.TryGetValue(name, out var v) ? v as Java.Lang.Object : null;
 
         public static Intent CreateChooser(Intent target, string title)
         {
@@ -202,10 +198,6 @@ namespace Android.Content.Res
                 throw new NotFoundException("Resource ID #0x" + id.ToString("x"));
             return new BitmapDrawable(Android.Graphics.BitmapFactory.DecodeResource(this, id));
         }
-
-        public virtual string GetResourceEntryName(int id) => Entry(id).Name;
-
-        public virtual string GetResourceTypeName(int id) => Entry(id).Type;
 
         internal bool TryGetName(int id, out string type, out string name)
         {

@@ -141,7 +141,6 @@ namespace Android
 
         public static class Layout
         {
-            public const int SimpleListItem1 = 17367043;
             public const int SimpleSpinnerItem = 17367048;
         }
     }

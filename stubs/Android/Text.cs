@@ -8,8 +8,7 @@ namespace Android.Text
     [Flags]
     public enum InputTypes
     {
-        Null = 0, ClassText = 1, ClassNumber = 2, ClassPhone = 3, ClassDatetime = 4,
-        TextVariationPassword = 128, NumberFlagSigned = 4096, NumberFlagDecimal = 8192, TextFlagMultiLine = 131072
+        ClassText = 1, ClassNumber = 2, TextVariationPassword = 128
     }
 
     public enum SpanTypes { ExclusiveExclusive = 33 }
@@ -49,8 +48,6 @@ namespace Android.Text
 
             TruncateAt(string name) { this.name = name; }
 
-            public static TruncateAt Start { get; } = new TruncateAt("START");
-            public static TruncateAt Middle { get; } = new TruncateAt("MIDDLE");
             public static TruncateAt End { get; } = new TruncateAt("END");
 
             public override string ToString() => name;

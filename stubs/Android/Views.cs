@@ -14,14 +14,14 @@ using Android.Widget;
 namespace Android.Views
 {
     [Flags]
-    public enum GravityFlags { NoGravity = 0, CenterHorizontal = 1, Left = 3, Right = 5, CenterVertical = 16, Center = 17, Top = 48, Bottom = 80 }
+    public enum GravityFlags { NoGravity = 0, CenterHorizontal = 1, CenterVertical = 16 }
 
     public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
 
     [Flags]
-    public enum SoftInput { AdjustUnspecified = 0, AdjustResize = 16, AdjustPan = 32 }
+    public enum SoftInput { AdjustResize = 16, AdjustPan = 32 }
 
-    public enum ScrollbarStyles { InsideOverlay = 0, InsideInset = 16777216, OutsideOverlay = 33554432, OutsideInset = 50331648 }
+    public enum ScrollbarStyles { InsideOverlay = 0, OutsideOverlay = 33554432 }
 
     [Flags]
     public enum WindowManagerFlags { Fullscreen = 1024 }
@@ -84,7 +84,6 @@ namespace Android.Views
         public int PaddingBottom { get; private set; }
         public int MeasuredWidth { get; private set; }
         public int MeasuredHeight { get; private set; }
-        public int Width => LayoutParameters?.Width > 0 ? LayoutParameters.Width : MeasuredWidth;
         public int Height => LayoutParameters?.Height > 0 ? LayoutParameters.Height : MeasuredHeight;
         public virtual ScrollbarStyles ScrollBarStyle { get; set; }
         public virtual bool ScrollbarFadingEnabled { get; set; } = true;
@@ -267,7 +266,7 @@ namespace Android.Views
         public virtual View Inflate(int resource, ViewGroup root, bool attachToRoot)
         {
             View view;
-            if (resource == Android.Resource.Layout.SimpleSpinnerItem || resource == Android.Resource.Layout.SimpleListItem1)
+            if (resource == Android.Resource.Layout.SimpleSpinnerItem)
                 view = new TextView(Context) { Id = Android.Resource.Id.Text1 };
             else
             {

@@ -198,7 +198,6 @@ namespace Android.Widget
         public new class LayoutParams : MarginLayoutParams
         {
             public LayoutParams(int width, int height) : base(width, height) { }
-            public LayoutParams(int width, int height, float weight) : base(width, height) { Weight = weight; }
             public GravityFlags Gravity { get; set; }
             public float Weight { get; set; }
         }
@@ -230,7 +229,6 @@ namespace Android.Widget
         public new class LayoutParams : MarginLayoutParams
         {
             public LayoutParams(int width, int height) : base(width, height) { }
-            public GravityFlags Gravity { get; set; }
         }
 
         public FrameLayout(Context context) : base(context) { }
@@ -470,14 +468,12 @@ namespace Android.Widget
         public virtual bool OutsideTouchable { get; set; }
         public virtual bool Focusable { get; set; }
         public bool IsShowing { get; private set; }
-        public View Anchor { get; private set; }
 
         public virtual void SetWindowLayoutMode(int widthSpec, int heightSpec) { }
         public virtual void SetBackgroundDrawable(Drawable background) { }
 
         public virtual void ShowAsDropDown(View anchor, int xoff, int yoff)
         {
-            Anchor = anchor;
             IsShowing = true;
             ((Activity)context).OpenWindow(this);
         }

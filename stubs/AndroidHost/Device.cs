@@ -295,7 +295,7 @@ namespace AndroidHost
             var children = Enumerable.Range(0, group.ChildCount).Select(group.GetChildAt).Where(c => c.Visibility == ViewStates.Visible).ToList();
             var buttons = children.OfType<ImageView>().Where(i => i.Clickable).ToList();
             if (buttons.Any())
-                screen.AppendLine(indent + (name ?? "buttons") + ": " + string.Join(" ", buttons.Select(b => Entry(b.ImageResource))));
+                screen.AppendLine(indent + (name ?? "buttons") + ": " + string.Join(" ", buttons.Select(b => b.ImageResource != 0 ? Entry(b.ImageResource) : Name(b.Id))));
             if (name != null && children.Any() && children.All(c => c is TextView t && t.Id == View.NoId && !(t is EditText) && !(t is Button)))
             {
                 screen.AppendLine(indent + name + ": " + string.Join(" | ", children.Cast<TextView>().Select(t => t.Text)));
@@ -313,7 +313,7 @@ namespace AndroidHost
         // One row: its texts and images in order, "*" when highlighted, "▶" when it has a disclosure.
         string Row(View row, int index)
         {
-            var cells = Views(row).Where(v => v is TextView || v is ImageView).Select(v => v is TextView t ? t.Text
+            var cells = Views(row).Where(v => v is TextView || v is ImageView i && (i.Clickable || i.ImageResource != 0)).Select(v => v is TextView t ? t.Text
                 : v.Clickable ? ">" : "(" + Entry(((ImageView)v).ImageResource) + ")");
             bool highlighted = row.Background is Android.Graphics.Drawables.ColorDrawable color && color.Color != Android.Graphics.Color.LightGray;
             return index + (highlighted ? "*" : "") + ": " + string.Join(" | ", cells);
