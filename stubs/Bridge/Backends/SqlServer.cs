@@ -235,12 +235,12 @@ namespace Bridge.Backends
             r.Add("Sql.Agent", "ChangeJobState", ChangeJobState);
         }
 
-        /// <summary>A seeded list; columns "Name=Field" show a field under another name. Entries with an ArchiveNo are those of the archive the call names.</summary>
+        /// <summary>A seeded list; columns "Name=Field" show a field under another name. Log entries are those of the archive the call names.</summary>
         void Seeded(Registry r, string cls, string method, string section, params string[] columns) => r.Add("Sql." + cls, method, c =>
         {
             lock (seed)
             {
-                var items = seed[section].Children<JObject>().Where(o => o["ArchiveNo"] == null || !section.EndsWith("Entries") || (string)o["ArchiveNo"] == c.S(1));
+                var items = seed[section].Children<JObject>().Where(o => !section.EndsWith("Entries") || (string)o["ArchiveNo"] == c.S(1));
                 return Seed.Rows(c, items.Select(o => columns.Select(k => (object)(o[k.Split('=').Last()] as JValue)?.Value).ToArray()).ToList(), columns.Select(k => k.Split('=')[0]).ToArray());
             }
         });

@@ -11,7 +11,7 @@ using Newtonsoft.Json.Linq;
 
 namespace Bridge.Backends
 {
-    /// <summary>The seeded state of the Windows and TFS stand-ins: a JSON data file read when the bridge starts.</summary>
+    /// <summary>Seeded state for what no server here has: a seed.*.json data file, read when the bridge starts.</summary>
     static class Seed
     {
         public static JObject Load(string file)
