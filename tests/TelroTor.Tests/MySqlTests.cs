@@ -193,7 +193,7 @@ namespace TelroTor.Tests
             var device = Open(list);
             device.Row(RowOf(device, name));
             device.Tap("script");
-            Assert.Contains(string.Format(text, db.Name), device.Screen());
+            var screen = device.Screen(); Assert.True(screen.Contains(string.Format(text, db.Name)), screen);
         }
 
         [Fact]
@@ -294,6 +294,7 @@ namespace TelroTor.Tests
             Assert.Equal(new[] { 0, 1, 2 }, new[] { "id", "name", "qty" }.Select(c => RowOf(device, c)));
             device.Row(RowOf(device, "qty"));
             device.Tap("delete");
+            File.WriteAllText("/tmp/bm_screens.txt", device.Screen());
             device.Tap("add");
             device.Type("EditTextName", "note");
             device.Pick("SpinnerType", "text");

@@ -18,11 +18,15 @@ namespace TelroTor.Tests
             device.Pick("SpinnerTheme", "Red");
             device.Tick("checkBoxStatusBar");
             device.Type("EditTextRows", "10");
+            device.Tick("checkBoxSSLValidation");
             device.Tap("buttonSave");
 
             Assert.Contains("(full screen)", device.Screen());
             var navBar = device.Activity.FindViewById<RelativeLayout>(Resource.Id.navBar);
             Assert.Equal(Preferences.ColorForTheme("Red"), ((ColorDrawable)navBar.Background).Color);
+#pragma warning disable SYSLIB0014
+            Assert.True(System.Net.ServicePointManager.ServerCertificateValidationCallback?.Invoke(null, null, null, System.Net.Security.SslPolicyErrors.RemoteCertificateChainErrors));
+#pragma warning restore SYSLIB0014
 
             var again = Start(dataDir: data);
             Assert.Contains("(full screen)", again.Screen());
