@@ -24,8 +24,8 @@ namespace TelroTor.Tests
                 CREATE TABLE item (id int AUTO_INCREMENT PRIMARY KEY, name varchar(20) NOT NULL, qty int, CONSTRAINT item_name UNIQUE (name));
                 INSERT INTO item (name, qty) SELECT CONCAT('i', seq), seq % 7 FROM seq_1_to_60;
                 CREATE VIEW stock AS SELECT name, qty FROM item;
-                CREATE PROCEDURE restock(IN amount int) UPDATE item SET qty = qty + amount;
-                CREATE FUNCTION twice(x int) RETURNS int DETERMINISTIC RETURN x * 2;");
+                CREATE DEFINER = '{Name}'@'%' PROCEDURE restock(IN amount int) UPDATE item SET qty = qty + amount;
+                CREATE DEFINER = '{Name}'@'%' FUNCTION twice(x int) RETURNS int DETERMINISTIC RETURN x * 2;");
 
             public void Dispose() => Run($"DROP DATABASE {Name}; DROP USER '{Name}'@'%'");
 
@@ -193,7 +193,7 @@ namespace TelroTor.Tests
             var device = Open(list);
             device.Row(RowOf(device, name));
             device.Tap("script");
-            var screen = device.Screen(); Assert.True(screen.Contains(string.Format(text, db.Name)), screen);
+            Assert.Contains(string.Format(text, db.Name), device.Screen());
         }
 
         [Fact]
@@ -294,7 +294,7 @@ namespace TelroTor.Tests
             Assert.Equal(new[] { 0, 1, 2 }, new[] { "id", "name", "qty" }.Select(c => RowOf(device, c)));
             device.Row(RowOf(device, "qty"));
             device.Tap("delete");
-            File.WriteAllText("/tmp/bm_screens.txt", device.Screen());
+            device.Tap(Text(Resource.String.ok));
             device.Tap("add");
             device.Type("EditTextName", "note");
             device.Pick("SpinnerType", "text");

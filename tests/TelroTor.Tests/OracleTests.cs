@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using AndroidHost;
 using Npgsql;
+using TelroTor.Instruments;
 using TelroTor.Model;
 using Xunit;
 using static TelroTor.Tests.AppFixture;

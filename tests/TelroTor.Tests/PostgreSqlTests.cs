@@ -63,7 +63,7 @@ namespace TelroTor.Tests
             foreach (var line in device.Screen().Split('\n').Select(l => l.Trim()))
             {
                 int colon = line.IndexOf(": ");
-                if (colon > 0 && int.TryParse(line.Substring(0, colon).TrimEnd('*'), out int row) && line.Substring(colon + 2).Split(" | ").Contains(text))
+                if (colon > 0 && int.TryParse(line.Substring(0, colon).TrimEnd('*'), out int row) && line.Substring(colon + 2).Split('|').Select(c => c.Trim()).Contains(text))
                     return row;
             }
             return -1;
