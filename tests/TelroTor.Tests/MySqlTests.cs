@@ -29,7 +29,7 @@ namespace TelroTor.Tests
 
             public void Dispose() => Run($"DROP DATABASE {Name}; DROP USER '{Name}'@'%'");
 
-            public static void Run(string sql)
+            static void Run(string sql)
             {
                 var builder = new MySqlConnectionStringBuilder { Server = BridgeFixture.DbHost, UserID = BridgeFixture.DbUser, Password = BridgeFixture.DbPassword };
                 using var conn = new MySqlConnection(builder.ConnectionString);
