@@ -3,7 +3,7 @@ using System.IO;
 using AndroidHost;
 using Microsoft.Data.Sqlite;
 using Xunit;
-using static TelroTor.Tests.PostgreSqlTests;
+using static TelroTor.Tests.AppFixture;
 
 namespace TelroTor.Tests
 {

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using AndroidHost;
 using TelroTor.Instruments;
 using Xunit;
@@ -15,6 +16,43 @@ namespace TelroTor.Tests
         public static string NewDataDir() => Path.Combine(Path.GetTempPath(), "telrotor-" + Guid.NewGuid().ToString("N"));
 
         public static Device Start(string app = "WindowsProg", string dataDir = null) => Device.Start(app, dataDir ?? NewDataDir());
+
+        public static Device ConnectBridge(string app)
+        {
+            var device = Start(app);
+            device.Tap("add");
+            device.Type("EditTextBridgeServer", BridgeFixture.Host);
+            device.Type("EditTextPort", BridgeFixture.Port.ToString());
+            device.Type("EditTextUser", BridgeFixture.User);
+            device.Type("EditTextPassword", BridgeFixture.Password);
+            device.Tap("buttonSave");
+            device.Disclose(0);
+            return device;
+        }
+
+        /// <summary>The number of the first list row with a cell reading text, or -1.</summary>
+        public static int RowOf(Device device, string text)
+        {
+            foreach (var line in device.Screen().Split('\n').Select(l => l.Trim()))
+            {
+                int colon = line.IndexOf(": ");
+                if (colon > 0 && int.TryParse(line.Substring(0, colon).TrimEnd('*'), out int row) && line.Substring(colon + 2).Split('|').Select(c => c.Trim()).Contains(text))
+                    return row;
+            }
+            return -1;
+        }
+
+        public static void Filter(Device device, string column, string op, string value)
+        {
+            device.Tap("search");
+            device.Tap("Filter");
+            device.Tap("add");
+            device.Pick("SpinnerColumn", column);
+            device.Pick("SpinnerOperator", op);
+            device.Type("EditTextValue", value);
+            device.Tap("buttonSave");
+            device.Tap("search");
+        }
 
         /// <summary>A string resource as the app shows it.</summary>
         public static string Text(int id) => ResourceManager.GetString(id);

@@ -1,6 +1,5 @@
 using Xunit;
 using static TelroTor.Tests.AppFixture;
-using static TelroTor.Tests.PostgreSqlTests;
 
 namespace TelroTor.Tests
 {

@@ -1,7 +1,7 @@
 using System.Linq;
 using AndroidHost;
 using Xunit;
-using static TelroTor.Tests.PostgreSqlTests;
+using static TelroTor.Tests.AppFixture;
 
 namespace TelroTor.Tests
 {

@@ -7,7 +7,6 @@ using AndroidHost;
 using MySqlConnector;
 using Xunit;
 using static TelroTor.Tests.AppFixture;
-using static TelroTor.Tests.PostgreSqlTests;
 
 namespace TelroTor.Tests
 {

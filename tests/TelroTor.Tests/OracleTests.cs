@@ -6,7 +6,6 @@ using TelroTor.Instruments;
 using TelroTor.Model;
 using Xunit;
 using static TelroTor.Tests.AppFixture;
-using static TelroTor.Tests.PostgreSqlTests;
 
 namespace TelroTor.Tests
 {

@@ -44,43 +44,6 @@ namespace TelroTor.Tests
         public PostgreSqlTests(Schema schema) => this.schema = schema;
 
         /// <summary>Starts the app, saves the in-process bridge and signs in to it (J1, J2).</summary>
-        internal static Device ConnectBridge(string app)
-        {
-            var device = Start(app);
-            device.Tap("add");
-            device.Type("EditTextBridgeServer", BridgeFixture.Host);
-            device.Type("EditTextPort", BridgeFixture.Port.ToString());
-            device.Type("EditTextUser", BridgeFixture.User);
-            device.Type("EditTextPassword", BridgeFixture.Password);
-            device.Tap("buttonSave");
-            device.Disclose(0);
-            return device;
-        }
-
-        /// <summary>The number of the first list row with a cell reading text, or -1.</summary>
-        internal static int RowOf(Device device, string text)
-        {
-            foreach (var line in device.Screen().Split('\n').Select(l => l.Trim()))
-            {
-                int colon = line.IndexOf(": ");
-                if (colon > 0 && int.TryParse(line.Substring(0, colon).TrimEnd('*'), out int row) && line.Substring(colon + 2).Split('|').Select(c => c.Trim()).Contains(text))
-                    return row;
-            }
-            return -1;
-        }
-
-        internal static void Filter(Device device, string column, string op, string value)
-        {
-            device.Tap("search");
-            device.Tap("Filter");
-            device.Tap("add");
-            device.Pick("SpinnerColumn", column);
-            device.Pick("SpinnerOperator", op);
-            device.Type("EditTextValue", value);
-            device.Tap("buttonSave");
-            device.Tap("search");
-        }
-
         static Device SignIn(string password = null)
         {
             var device = ConnectBridge("WindowsProg");

@@ -2,7 +2,7 @@ using System;
 using AndroidHost;
 using Npgsql;
 using Xunit;
-using static TelroTor.Tests.PostgreSqlTests;
+using static TelroTor.Tests.AppFixture;
 
 namespace TelroTor.Tests
 {

@@ -2,7 +2,6 @@ using AndroidHost;
 using TelroTor.Model;
 using Xunit;
 using static TelroTor.Tests.AppFixture;
-using static TelroTor.Tests.PostgreSqlTests;
 
 namespace TelroTor.Tests
 {

@@ -6,7 +6,6 @@ using Newtonsoft.Json.Linq;
 using TelroTor.Model;
 using Xunit;
 using static TelroTor.Tests.AppFixture;
-using static TelroTor.Tests.PostgreSqlTests;
 
 namespace TelroTor.Tests
 {

@@ -16,12 +16,14 @@ namespace TelroTor.Instruments
     {
         #region Public Methods
         private static string shownMessage;
+        private static MainActivity shownOn;
 
         /// <param name="ignore">Drops the message while the same text is still on screen.</param>
         public static void ShowMessage(this string message, bool error = false, bool ignore = false)
         {
-            if (ignore && message == shownMessage) return;
+            if (ignore && message == shownMessage && shownOn == TelroTorApplication.CurrentApplication.MainActivity) return;
             shownMessage = message;
+            shownOn = TelroTorApplication.CurrentApplication.MainActivity;
             var title = error ? ResourceManager.GetString(Resource.String.error) : ResourceManager.GetString(Resource.String.information);
 
             // Needs a live MainActivity; dialogs cannot be built from the application context.

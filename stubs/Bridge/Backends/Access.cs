@@ -147,13 +147,7 @@ namespace Bridge.Backends
         static Reply Execute(Call c)
         {
             using var conn = Open(c.State<string>());
-            using var cmd = new SqliteCommand(c.S(1), conn);
-            if (c.S(2) == "S") return Reply.Matrix($"{cmd.ExecuteNonQuery()} row(s) affected");
-            var tables = new List<Table>();
-            using var reader = cmd.ExecuteReader();
-            do { if (reader.FieldCount > 0) tables.Add(Tables.Read(reader, "T" + (tables.Count + 1))); } while (reader.NextResult());
-            var message = tables.Count > 0 ? $"{tables.Sum(t => t.Rows.Count)} row(s) returned" : $"{Math.Max(0, reader.RecordsAffected)} row(s) affected";
-            return Reply.Matrix(message, tables.ToArray());
+            return Tables.Execute(conn, c.S(1), c.S(2));
         }
     }
 }

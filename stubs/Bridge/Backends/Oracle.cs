@@ -101,12 +101,7 @@ namespace Bridge.Backends
         {
             using var conn = Open(c);
             if (!string.IsNullOrEmpty(c.S(3))) Tables.Query(conn, "SELECT set_config('search_path', quote_ident(@s), false)", new Dictionary<string, object> { ["@s"] = c.S(3) });
-            using var cmd = new NpgsqlCommand(c.S(1), conn);
-            if (c.S(2) == "S") return Reply.Matrix($"{cmd.ExecuteNonQuery()} row(s) affected");
-            var tables = new List<Table>();
-            using var reader = cmd.ExecuteReader();
-            do { if (reader.FieldCount > 0) tables.Add(Tables.Read(reader, "T" + (tables.Count + 1))); } while (reader.NextResult());
-            return Reply.Matrix(tables.Count > 0 ? $"{tables.Sum(t => t.Rows.Count)} row(s) returned" : $"{Math.Max(0, reader.RecordsAffected)} row(s) affected", tables.ToArray());
+            return Tables.Execute(conn, c.S(1), c.S(2));
         }
 
         /// <summary>One page of the seeded entries whose fields equal the call's parameters 1..n (keys: those fields, in order).</summary>

@@ -103,6 +103,17 @@ namespace Bridge.Core
             return tables;
         }
 
+        /// <summary>The user's sql as given ("S": as a non-query): its result sets in Tables, and what happened in Message.</summary>
+        public static Reply Execute(DbConnection conn, string sql, string nonQuery)
+        {
+            using var cmd = Command(conn, sql, null);
+            if (nonQuery == "S") return Reply.Matrix($"{cmd.ExecuteNonQuery()} row(s) affected");
+            var tables = new List<Table>();
+            using var reader = cmd.ExecuteReader();
+            do { if (reader.FieldCount > 0) tables.Add(Read(reader, "T" + (tables.Count + 1))); } while (reader.NextResult());
+            return Reply.Matrix(tables.Count > 0 ? $"{tables.Sum(t => t.Rows.Count)} row(s) returned" : $"{Math.Max(0, reader.RecordsAffected)} row(s) affected", tables.ToArray());
+        }
+
         /// <summary>One page of the rows of sql (a SELECT with named @parameters), filtered and sorted as the call asks.</summary>
         public static Table Page(Call call, DbConnection conn, Dialect dialect, string sql, IDictionary<string, object> args = null, string name = "T")
         {
