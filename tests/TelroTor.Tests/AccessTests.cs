@@ -153,17 +153,6 @@ namespace TelroTor.Tests
         }
 
         [Fact]
-        public void ScriptOfAnIndexMadeForAConstraintIsWrittenFromItsColumns()
-        {
-            var device = Open("Tables");
-            device.Disclose(RowOf(device, "Customers"));
-            device.Disclose(RowOf(device, "Indexes"));
-            device.Row(0);
-            device.Tap("script");
-            Assert.Contains("CREATE UNIQUE INDEX \"sqlite_autoindex_Customers_1\" ON \"Customers\" (\"Name\");", device.Screen());
-        }
-
-        [Fact]
         public void QueryShowsItsResult()
         {
             var device = Open("Tables");

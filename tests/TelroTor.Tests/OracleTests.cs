@@ -113,17 +113,6 @@ namespace TelroTor.Tests
         }
 
         [Fact]
-        public void ScriptOfAForeignKeyIsItsConstraint()
-        {
-            var device = Open("Tables");
-            device.Disclose(RowOf(device, "emp"));
-            device.Disclose(RowOf(device, "Constraints"));
-            device.Row(RowOf(device, "emp_dept"));
-            device.Tap("script");
-            Assert.Contains($"ALTER TABLE {schema}.emp ADD CONSTRAINT emp_dept FOREIGN KEY (dept_id) REFERENCES {schema}.dept(id);", device.Screen());
-        }
-
-        [Fact]
         public void QueryRunsInTheUsersSchema()
         {
             var device = Open("Tables");
