@@ -195,8 +195,9 @@ namespace Bridge.Core
             {
                 var ci = index(s.Column ?? s.Header);
                 if (ci < 0) continue;
-                Func<object[], string> key = r => Convert.ToString(r[ci], CultureInfo.InvariantCulture);
-                sorted = sorted == null ? (s.Ascending ? list.OrderBy(key) : list.OrderByDescending(key)) : (s.Ascending ? sorted.ThenBy(key) : sorted.ThenByDescending(key));
+                Func<object[], object> key = r => r[ci];
+                var order = Comparer<object>.Create((x, y) => Compare(x, Convert.ToString(y, CultureInfo.InvariantCulture)));
+                sorted = sorted == null ? (s.Ascending ? list.OrderBy(key, order) : list.OrderByDescending(key, order)) : (s.Ascending ? sorted.ThenBy(key, order) : sorted.ThenByDescending(key, order));
             }
             if (sorted != null) list = sorted.ToList();
             int size = call.PageSize, page = 1, total = 1;
