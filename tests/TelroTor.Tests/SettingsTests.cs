@@ -15,6 +15,8 @@ namespace TelroTor.Tests
             var data = NewDataDir();
             var device = Start(dataDir: data);
             device.Tap("settings");
+            // The default tiles fill the 1280 px high screen: 9 rows of 100 px tiles and 30 px margins, plus 2.
+            Assert.Contains("EditTextTiles = \"11\"", device.Screen());
             device.Pick("SpinnerTheme", "Red");
             device.Tick("checkBoxStatusBar");
             device.Type("EditTextRows", "10");

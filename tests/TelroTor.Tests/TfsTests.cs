@@ -110,6 +110,15 @@ namespace TelroTor.Tests
         }
 
         [Fact]
+        public void SourceRowsKeepTheirOwnIconsAfterASearch()
+        {
+            var device = Open("DefaultCollection", "Projects", "Alpha", "SourceControl");
+            Assert.Contains("(adbuiltinBlack) | Main |", device.Screen());
+            device.Type("searchView", "build");
+            Assert.Contains("(workitemsBlack) | build.cmd |", device.Screen());
+        }
+
+        [Fact]
         public void PendingChangeUndoneAndWorkspaceDeleted()
         {
             var device = Open("DefaultCollection", "Projects", "Alpha", "Pending Sets", "JDOE-PC");
