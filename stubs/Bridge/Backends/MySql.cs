@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Bridge.Core;
+using static Bridge.Core.Designer;
 using MySqlConnector;
 using Newtonsoft.Json.Linq;
 
@@ -105,30 +106,19 @@ namespace Bridge.Backends
             return Tables.Execute(conn, c.S(1), c.S(2));
         }
 
-        /// <summary>The designer's rows (cells keyed by the Order of their column) as name → value maps.</summary>
-        static List<Dictionary<string, object>> DesignerRows(JToken table)
-        {
-            var names = table["Columns"].ToDictionary(col => (int)col["Order"], col => (string)col["Name"]);
-            return table["Rows"].Select(row => row["Columns"].Where(cell => names.ContainsKey((int)cell["Column"]))
-                .ToDictionary(cell => names[(int)cell["Column"]], cell => ((JValue)cell["Value"])?.Value, StringComparer.OrdinalIgnoreCase)).ToList();
-        }
-
-        static string Text(Dictionary<string, object> row, string name) => row.TryGetValue(name, out var v) ? Convert.ToString(v, CultureInfo.InvariantCulture) : null;
-        static int Number(Dictionary<string, object> row, string name) => int.TryParse(Text(row, name), out var n) ? n : 0;
-        static bool Yes(Dictionary<string, object> row, string name) => string.Equals(Text(row, name), "Yes", StringComparison.OrdinalIgnoreCase);
 
         /// <summary>A column definition: `name` type[(length)|(precision,scale)] [NOT] NULL [AUTO_INCREMENT] [DEFAULT value].</summary>
         static string Definition(Dictionary<string, object> row)
         {
-            var type = Text(row, "DATA_TYPE");
+            var type = Value(row, "DATA_TYPE");
             var size = "";
             if (new[] { "char", "varchar", "binary", "varbinary" }.Contains(type, StringComparer.OrdinalIgnoreCase) && Number(row, "CHARACTER_MAXIMUM_LENGTH") > 0)
                 size = $"({Number(row, "CHARACTER_MAXIMUM_LENGTH")})";
             else if (new[] { "decimal", "numeric" }.Contains(type, StringComparer.OrdinalIgnoreCase) && Number(row, "NUMERIC_PRECISION") > 0)
                 size = $"({Number(row, "NUMERIC_PRECISION")},{Number(row, "NUMERIC_SCALE")})";
-            var definition = $"{Dialect.MySql.Id(Text(row, "COLUMN_NAME"))} {type}{size}{(Yes(row, "IS_NULLABLE") ? " NULL" : " NOT NULL")}";
-            if (string.Equals(Text(row, "EXTRA"), "auto_increment", StringComparison.OrdinalIgnoreCase)) definition += " AUTO_INCREMENT";
-            var value = Text(row, "COLUMN_DEFAULT");
+            var definition = $"{Dialect.MySql.Id(Value(row, "COLUMN_NAME"))} {type}{size}{(Yes(row, "IS_NULLABLE") ? " NULL" : " NOT NULL")}";
+            if (string.Equals(Value(row, "EXTRA"), "auto_increment", StringComparison.OrdinalIgnoreCase)) definition += " AUTO_INCREMENT";
+            var value = Value(row, "COLUMN_DEFAULT");
             if (!string.IsNullOrEmpty(value))
                 definition += " DEFAULT " + (decimal.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out _) || value.StartsWith("'") || value.Contains('(')
                     || value.Equals("NULL", StringComparison.OrdinalIgnoreCase) || value.Equals("CURRENT_TIMESTAMP", StringComparison.OrdinalIgnoreCase) ? value : "'" + value.Replace("'", "''") + "'");
@@ -138,7 +128,7 @@ namespace Bridge.Backends
         static string Name(string table, string schema) => $"{Dialect.MySql.Id(schema)}.{Dialect.MySql.Id(table)}";
 
         static string PrimaryKey(IEnumerable<Dictionary<string, object>> rows) =>
-            string.Join(", ", rows.Where(r => Yes(r, "IS_PRIMARYKEY")).Select(r => Dialect.MySql.Id(Text(r, "COLUMN_NAME"))));
+            string.Join(", ", rows.Where(r => Yes(r, "IS_PRIMARYKEY")).Select(r => Dialect.MySql.Id(Value(r, "COLUMN_NAME"))));
 
         /// <summary>[T, table, schema, designer table]: the CREATE TABLE script (not run).</summary>
         static Reply CreateTable(Call c)
@@ -165,11 +155,11 @@ namespace Bridge.Backends
                     live.Add(Enumerable.Range(0, reader.FieldCount).ToDictionary(reader.GetName, i => reader.IsDBNull(i) ? null : reader.GetValue(i), StringComparer.OrdinalIgnoreCase));
             }
             Dictionary<string, object> find(List<Dictionary<string, object>> list, string name) =>
-                list.FirstOrDefault(r => string.Equals(Text(r, "COLUMN_NAME"), name, StringComparison.OrdinalIgnoreCase));
-            var changes = live.Where(l => find(rows, Text(l, "COLUMN_NAME")) == null).Select(l => "DROP COLUMN " + Dialect.MySql.Id(Text(l, "COLUMN_NAME"))).ToList();
+                list.FirstOrDefault(r => string.Equals(Value(r, "COLUMN_NAME"), name, StringComparison.OrdinalIgnoreCase));
+            var changes = live.Where(l => find(rows, Value(l, "COLUMN_NAME")) == null).Select(l => "DROP COLUMN " + Dialect.MySql.Id(Value(l, "COLUMN_NAME"))).ToList();
             foreach (var row in rows)
             {
-                var old = find(live, Text(row, "COLUMN_NAME"));
+                var old = find(live, Value(row, "COLUMN_NAME"));
                 if (old == null) changes.Add("ADD COLUMN " + Definition(row));
                 else if (Definition(old) != Definition(row)) changes.Add("MODIFY COLUMN " + Definition(row));
             }

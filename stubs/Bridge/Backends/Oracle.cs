@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Bridge.Core;
+using static Bridge.Core.Designer;
 using Newtonsoft.Json.Linq;
 using Npgsql;
 
@@ -283,16 +284,6 @@ namespace Bridge.Backends
             return Catalog.Script(c, "QUERY", c.S(3) == "REF_CONSTRAINT" ? "CONSTRAINT" : c.S(3));
         }
 
-        /// <summary>The designer's rows (cells keyed by the Order of their column) as name → value maps.</summary>
-        static List<Dictionary<string, object>> DesignerRows(JToken table)
-        {
-            var names = table["Columns"].ToDictionary(col => (int)col["Order"], col => (string)col["Name"]);
-            return table["Rows"].Select(row => row["Columns"].Where(cell => names.ContainsKey((int)cell["Column"]))
-                .ToDictionary(cell => names[(int)cell["Column"]], cell => ((JValue)cell["Value"])?.Value, StringComparer.OrdinalIgnoreCase)).ToList();
-        }
-
-        static string Value(Dictionary<string, object> row, string name) => row.TryGetValue(name, out var v) ? Convert.ToString(v, CultureInfo.InvariantCulture) : null;
-        static int Number(Dictionary<string, object> row, string name) => int.TryParse(Value(row, name), out var n) ? n : 0;
         static string Id(string name) => Dialect.PostgreSql.Id(name);
         static string Name(Call c) => $"{Id(c.S(2))}.{Id(c.S(1))}";
 

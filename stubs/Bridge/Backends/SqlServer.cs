@@ -8,6 +8,7 @@ using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Bridge.Core;
+using static Bridge.Core.Designer;
 using Newtonsoft.Json.Linq;
 using Npgsql;
 
@@ -436,17 +437,6 @@ namespace Bridge.Backends
             }
         }
 
-        /// <summary>The designer's rows (cells keyed by the Order of their column) as name → value maps.</summary>
-        static List<Dictionary<string, object>> DesignerRows(JToken table)
-        {
-            var names = table["Columns"].ToDictionary(col => (int)col["Order"], col => (string)col["Name"]);
-            return table["Rows"].Select(row => row["Columns"].Where(cell => names.ContainsKey((int)cell["Column"]))
-                .ToDictionary(cell => names[(int)cell["Column"]], cell => ((JValue)cell["Value"])?.Value, StringComparer.OrdinalIgnoreCase)).ToList();
-        }
-
-        static string Value(Dictionary<string, object> row, string name) => row.TryGetValue(name, out var v) ? Convert.ToString(v, CultureInfo.InvariantCulture) : null;
-        static int Number(Dictionary<string, object> row, string name) => int.TryParse(Value(row, name), out var n) ? n : 0;
-        static bool Yes(Dictionary<string, object> row, string name) => string.Equals(Value(row, name), "Yes", StringComparison.OrdinalIgnoreCase);
         static string Name(string table, string schema) => $"{Dialect.PostgreSql.Id(schema)}.{Dialect.PostgreSql.Id(table)}";
 
         /// <summary>type[(length)|(precision,scale)]</summary>
