@@ -54,6 +54,17 @@ namespace TelroTor.Tests
             device.Tap("search");
         }
 
+        /// <summary>Selects the row reading name (if given), taps the button and confirms; returns the prompt.</summary>
+        public static string Act(Device device, string name, string button)
+        {
+            if (name != null)
+                device.Row(RowOf(device, name));
+            device.Tap(button);
+            var prompt = device.Screen();
+            device.Tap(Text(Resource.String.ok));
+            return prompt;
+        }
+
         /// <summary>A string resource as the app shows it.</summary>
         public static string Text(int id) => ResourceManager.GetString(id);
     }

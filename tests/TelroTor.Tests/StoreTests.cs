@@ -12,9 +12,12 @@ namespace TelroTor.Tests
     /// <summary>J27: the WindowsProg store, served by the billing stand-in (unpaid, billing unavailable).</summary>
     public class StoreTests
     {
-        // Starts WindowsProg, waits for the billing connection it opens at start, and opens store list n.
+        // Starts WindowsProg as a new process would (no products or purchases loaded yet), waits for the billing
+        // connection it opens at start, and opens store list n.
         static Device OpenStoreList(int n)
         {
+            InAppController.Products = null;
+            InAppController.Purchases = null;
             var device = Device.Start("WindowsProg", Path.Combine(Path.GetTempPath(), "telrotor-store-" + Guid.NewGuid().ToString("N")));
             Assert.True(SpinWait.SpinUntil(() => InAppController.Products != null, TimeSpan.FromSeconds(30)));
             device.Tap("store");

@@ -26,17 +26,6 @@ namespace TelroTor.Tests
             return device;
         }
 
-        /// <summary>Selects the row reading name (if given), taps the button and confirms; returns the prompt.</summary>
-        static string Act(Device device, string name, string button)
-        {
-            if (name != null)
-                device.Row(RowOf(device, name));
-            device.Tap(button);
-            var prompt = device.Screen();
-            device.Tap(Text(Resource.String.ok));
-            return prompt;
-        }
-
         [Fact]
         public void SignInListsCollectionsAndTheirProjects()
         {

@@ -39,16 +39,6 @@ namespace TelroTor.Tests
             return device;
         }
 
-        /// <summary>Selects the row reading name, taps the toolbar button and confirms; returns the prompt.</summary>
-        static string Act(Device device, string name, string button)
-        {
-            device.Row(RowOf(device, name));
-            device.Tap(button);
-            var prompt = device.Screen();
-            device.Tap(Text(Resource.String.ok));
-            return prompt;
-        }
-
         [Fact]
         public void SignInOpensTheMachineMenu()
         {
