@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 using Android.App;
 
 namespace AccessProg
@@ -23,6 +25,27 @@ namespace AccessProg
 			get
 			{
 				return "com.bridedex.accessprog.files";
+			}
+		}
+
+		public override List<string> InAppProducts
+		{
+			get
+			{
+				var productIdList = new List<string>();
+				productIdList.Add("com.bridedex.accessprog.access");
+				return productIdList;
+			}
+		}
+
+		public override List<string> InAppSubscriptions
+		{
+			get
+			{
+				var productIdList = new List<string>();
+				productIdList.Add("com.bridedex.accessprog.accessqtly");
+				productIdList.Add("com.bridedex.accessprog.accessyearly");
+				return productIdList;
 			}
 		}
 	}

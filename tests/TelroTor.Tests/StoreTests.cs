@@ -9,16 +9,16 @@ using Xunit;
 
 namespace TelroTor.Tests
 {
-    /// <summary>J27: the WindowsProg store, served by the billing stand-in (unpaid, billing unavailable).</summary>
+    /// <summary>J27: the WindowsProg and AccessProg stores, served by the billing stand-in (unpaid, billing unavailable).</summary>
     public class StoreTests
     {
-        // Starts WindowsProg as a new process would (no products or purchases loaded yet), waits for the billing
+        // Starts the app as a new process would (no products or purchases loaded yet), waits for the billing
         // connection it opens at start, and opens store list n.
-        static Device OpenStoreList(int n)
+        static Device OpenStoreList(int n, string app = "WindowsProg")
         {
             InAppController.Products = null;
             InAppController.Purchases = null;
-            var device = Device.Start("WindowsProg", Path.Combine(Path.GetTempPath(), "telrotor-store-" + Guid.NewGuid().ToString("N")));
+            var device = Device.Start(app, Path.Combine(Path.GetTempPath(), "telrotor-store-" + Guid.NewGuid().ToString("N")));
             Assert.True(SpinWait.SpinUntil(() => InAppController.Products != null, TimeSpan.FromSeconds(30)));
             device.Tap("store");
             device.Disclose(n);
@@ -40,6 +40,16 @@ namespace TelroTor.Tests
             device.Back();
             device.Disclose(2);
             Assert.Equal(8, Rows(device).Count(r => r.Contains(" quarterly ") && r.EndsWith("$2.99")));
+        }
+
+        [Fact]
+        public void AccessProgStoreListsTheAccessProductAndSubscriptions()
+        {
+            for (int n = 0; n < 3; n++)
+            {
+                var device = OpenStoreList(n, "AccessProg");
+                Assert.Equal(new[] { "0: (accessBlack) | Access " + new[] { "", "yearly ", "quarterly " }[n] }, Rows(device).Select(r => r.Trim().Split(" | >")[0]));
+            }
         }
 
         [Fact]
