@@ -95,7 +95,8 @@ namespace AndroidHost
 
         public void Tap(string target) => Act(() => Find(target, v => true), Tap);
 
-        public void Row(int n) => Act(() => RowView(n), Tap);
+        // Taps row n, or the view named in it (a row's own button).
+        public void Row(int n, string view = null) => Act(() => view == null ? RowView(n) : Find(view, v => true, RowView(n)), Tap);
 
         public void Disclose(int n) => Act(() => Views(RowView(n)).LastOrDefault(v => v is ImageView && v.Clickable) ?? throw new ArgumentException("row " + n + " has no disclosure"), Tap);
 
@@ -175,9 +176,9 @@ namespace AndroidHost
             return top is Dialog dialog ? dialog.Decor : top is PopupWindow popup ? popup.ContentView : Activity.Content;
         }
 
-        View Find(string target, Func<View, bool> kind) =>
-            Views(Top()).FirstOrDefault(v => kind(v) && (Name(v.Id) == target || v is ImageView i && i.ImageResource != 0 && Entry(i.ImageResource) == target))
-            ?? Views(Top()).FirstOrDefault(v => kind(v) && v is TextView t && string.Equals(t.Text, target, StringComparison.OrdinalIgnoreCase))
+        View Find(string target, Func<View, bool> kind, View root = null) =>
+            Views(root ?? Top()).FirstOrDefault(v => kind(v) && (Name(v.Id) == target || v is ImageView i && i.ImageResource != 0 && Entry(i.ImageResource) == target))
+            ?? Views(root ?? Top()).FirstOrDefault(v => kind(v) && v is TextView t && string.Equals(t.Text, target, StringComparison.OrdinalIgnoreCase))
             ?? throw new ArgumentException("'" + target + "' is not on screen");
 
         View Enabled(View view) => view.Enabled ? view : throw new ArgumentException("'" + Name(view.Id) + "' is disabled");
@@ -296,9 +297,9 @@ namespace AndroidHost
             var buttons = children.OfType<ImageView>().Where(i => i.Clickable).ToList();
             if (buttons.Any())
                 screen.AppendLine(indent + (name ?? "buttons") + ": " + string.Join(" ", buttons.Select(b => b.ImageResource != 0 ? Entry(b.ImageResource) : Name(b.Id))));
-            if (name != null && children.Any() && children.All(c => c is TextView t && t.Id == View.NoId && !(t is EditText) && !(t is Button)))
+            if (children.Any() && children.All(c => c is TextView t && t.Id == View.NoId && !(t is EditText) && !(t is Button)))
             {
-                screen.AppendLine(indent + name + ": " + string.Join(" | ", children.Cast<TextView>().Select(t => t.Text)));
+                screen.AppendLine(indent + (name != null ? name + ": " : "") + string.Join(" | ", children.Cast<TextView>().Select(t => t.Text)));
                 return;
             }
             foreach (var child in children.Except(buttons))
@@ -310,12 +311,12 @@ namespace AndroidHost
             }
         }
 
-        // One row: its texts and images in order, "*" when highlighted, "▶" when it has a disclosure.
+        // One row: its texts and images in order, "*" when highlighted (not striped), "▶" when it has a disclosure.
         string Row(View row, int index)
         {
             var cells = Views(row).Where(v => v is TextView || v is ImageView i && (i.Clickable || i.ImageResource != 0)).Select(v => v is TextView t ? t.Text
                 : v.Clickable ? ">" : "(" + Entry(((ImageView)v).ImageResource) + ")");
-            bool highlighted = row.Background is Android.Graphics.Drawables.ColorDrawable color && color.Color != Android.Graphics.Color.LightGray;
+            bool highlighted = row.Background is Android.Graphics.Drawables.ColorDrawable color && color.Color != Android.Graphics.Color.LightGray && color.Color != Android.Graphics.Color.White;
             return index + (highlighted ? "*" : "") + ": " + string.Join(" | ", cells);
         }
     }

@@ -9,7 +9,7 @@ namespace AndroidHost
         const string Usage = @"usage: AndroidHost <AccessProg|WindowsProg> [data-folder]
 commands, one a line (each waits until the bridge calls it set off are answered):
   tap <name|text>        tap a view, toolbar button or dialog button by id name, button name or text
-  row <n>                tap row n of the list (from 0)
+  row <n> [view]         tap row n of the list (from 0), or a view in it by id name or text
   disclose <n>           tap the > of row n
   type <field> <text>    type text into a field (search box: searchView; date picker: date yyyy-mm-dd)
   pick <spinner> <item>  pick a spinner item
@@ -41,7 +41,7 @@ commands, one a line (each waits until the bridge calls it set off are answered)
                     {
                         case "quit": return 0;
                         case "tap": device.Tap(line.Trim().Substring(4).Trim()); break;
-                        case "row": device.Row(int.Parse(arg)); break;
+                        case "row": device.Row(int.Parse(arg), rest); break;
                         case "disclose": device.Disclose(int.Parse(arg)); break;
                         case "type": device.Type(arg, rest ?? string.Empty); break;
                         case "pick": device.Pick(arg, rest); break;
