@@ -1,10 +1,13 @@
 // Stand-in for the bridge service (a PC service that works on database servers, Windows machines and TFS
-// servers for the phone): serves POST /api/Bridge and /api/BridgeMatrix on the loopback URL of its settings.
+// servers for the phone): serves POST /api/Bridge and /api/BridgeMatrix on the loopback URLs of its settings.
 using System;
 using System.IO;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Threading.Tasks;
 using Bridge.Core;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Configuration;
 using Newtonsoft.Json;
@@ -23,12 +26,21 @@ namespace Bridge
         public static WebApplication Create(params string[] args)
         {
             var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, ContentRootPath = AppContext.BaseDirectory });
+            // An https URL is served with a self-signed certificate made at start (kept in memory only).
+            builder.WebHost.ConfigureKestrel(kestrel => kestrel.ConfigureHttpsDefaults(https => https.ServerCertificate = SelfSigned()));
             var app = builder.Build();
             Config = app.Configuration;
             var registry = Registry.Load();
             app.MapPost("/api/Bridge", ctx => Handle(ctx, registry, false));
             app.MapPost("/api/BridgeMatrix", ctx => Handle(ctx, registry, true));
             return app;
+        }
+
+        static X509Certificate2 SelfSigned()
+        {
+            using var key = RSA.Create(2048);
+            var request = new CertificateRequest("CN=127.0.0.1", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+            return request.CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddYears(1));
         }
 
         static async Task Handle(HttpContext ctx, Registry registry, bool matrix)

@@ -17,12 +17,14 @@ namespace TelroTor.Tests
 
         public static Device Start(string app = "WindowsProg", string dataDir = null) => Device.Start(app, dataDir ?? NewDataDir());
 
-        public static Device ConnectBridge(string app)
+        public static Device ConnectBridge(string app, bool ssl = false)
         {
             var device = Start(app);
             device.Tap("add");
             device.Type("EditTextBridgeServer", BridgeFixture.Host);
-            device.Type("EditTextPort", BridgeFixture.Port.ToString());
+            device.Type("EditTextPort", (ssl ? BridgeFixture.SslPort : BridgeFixture.Port).ToString());
+            if (ssl)
+                device.Tick("checkBoxSSL");
             device.Type("EditTextUser", BridgeFixture.User);
             device.Type("EditTextPassword", BridgeFixture.Password);
             device.Tap("buttonSave");

@@ -10,14 +10,16 @@ namespace TelroTor.Tests
     {
         static readonly Lazy<WebApplication> app = new Lazy<WebApplication>(() =>
         {
-            var bridge = BridgeServer.Create("--urls", "http://127.0.0.1:0");
+            var bridge = BridgeServer.Create("--urls", "http://127.0.0.1:0;https://127.0.0.1:0");
             bridge.StartAsync().GetAwaiter().GetResult();
             return bridge;
         });
 
-        public static Uri Url => new Uri(app.Value.Urls.First());
+        public static Uri Url => new Uri(app.Value.Urls.First(u => u.StartsWith("http:")));
         public static string Host => Url.Host;
         public static int Port => Url.Port;
+        /// <summary>The HTTPS port, served with the bridge's self-signed certificate.</summary>
+        public static int SslPort => new Uri(app.Value.Urls.First(u => u.StartsWith("https:"))).Port;
         /// <summary>A setting of the started bridge (e.g. its "User" and "Password").</summary>
         public static string Setting(string key) { _ = app.Value; return BridgeServer.Setting(key); }
         public static string User => Setting("User");

@@ -6,7 +6,7 @@ using static TelroTor.Tests.AppFixture;
 
 namespace TelroTor.Tests
 {
-    /// <summary>J28: settings are saved, applied at once and kept.</summary>
+    /// <summary>J28: settings are saved, applied at once and kept; SSL validation decides whether a bridge with a self-signed certificate is reached.</summary>
     public class SettingsTests
     {
         [Fact]
@@ -20,15 +20,11 @@ namespace TelroTor.Tests
             device.Pick("SpinnerTheme", "Red");
             device.Tick("checkBoxStatusBar");
             device.Type("EditTextRows", "10");
-            device.Tick("checkBoxSSLValidation");
             device.Tap("buttonSave");
 
             Assert.Contains("(full screen)", device.Screen());
             var navBar = device.Activity.FindViewById<RelativeLayout>(Resource.Id.navBar);
             Assert.Equal(Preferences.ColorForTheme("Red"), ((ColorDrawable)navBar.Background).Color);
-#pragma warning disable SYSLIB0014
-            Assert.True(System.Net.ServicePointManager.ServerCertificateValidationCallback?.Invoke(null, null, null, System.Net.Security.SslPolicyErrors.RemoteCertificateChainErrors));
-#pragma warning restore SYSLIB0014
 
             var again = Start(dataDir: data);
             Assert.Contains("(full screen)", again.Screen());
@@ -36,6 +32,21 @@ namespace TelroTor.Tests
             var screen = again.Screen();
             Assert.Contains("SpinnerTheme = Red", screen);
             Assert.Contains("EditTextRows = \"10\"", screen);
+        }
+
+        [Fact]
+        public void SslBridgeWithItsSelfSignedCertificateOpensOnlyWithSslValidationOff()
+        {
+            var device = ConnectBridge("WindowsProg", ssl: true);
+            Assert.Contains("The remote certificate was rejected", device.Screen());
+            Assert.DoesNotContain("title: Home", device.Screen());
+
+            device.Tap(Text(Resource.String.ok));
+            device.Tap("settings");
+            device.Tick("checkBoxSSLValidation");
+            device.Tap("buttonSave");
+            device.Disclose(0);
+            Assert.Contains("title: Home", device.Screen());
         }
 
         [Fact]

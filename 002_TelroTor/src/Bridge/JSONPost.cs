@@ -18,6 +18,11 @@ namespace TelroTor.Bridge
     /// </summary>
     public static class JSONPost
     {
+        // HttpClient no longer asks ServicePointManager on .NET, so its handler does: the callback that
+        // MainActivity.SetSslValidation installs, else only a certificate with no errors is accepted.
+        static HttpClientHandler Handler() => new HttpClientHandler { ServerCertificateCustomValidationCallback = (message, cert, chain, errors) =>
+            System.Net.ServicePointManager.ServerCertificateValidationCallback?.Invoke(message, cert, chain, errors) ?? errors == System.Net.Security.SslPolicyErrors.None };
+
         public static BridgeResponse Execute(string url, BridgeRequest bridgeRequest)
         {
             BridgeResponse response = new BridgeResponse();
@@ -26,7 +31,7 @@ namespace TelroTor.Bridge
             try
             {
                 
-                using (HttpClient httpClient = new HttpClient())
+                using (HttpClient httpClient = new HttpClient(Handler()))
                 {
                     httpClient.Timeout = TimeSpan.FromSeconds(BridgeCaller.TimeOut);
                     string postData = null;
@@ -137,7 +142,7 @@ namespace TelroTor.Bridge
             try
             {
 
-                using (HttpClient httpClient = new HttpClient())
+                using (HttpClient httpClient = new HttpClient(Handler()))
                 {
                     httpClient.Timeout = TimeSpan.FromSeconds(BridgeCaller.TimeOut);
                     string postData = null;
