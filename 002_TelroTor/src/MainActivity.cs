@@ -82,6 +82,7 @@ namespace TelroTor
         /// </summary>
         void InitState()
         {
+            AppDomain.CurrentDomain.UnhandledException -= CurrentDomain_UnhandledException;
             AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
             TelroTorApplication.CurrentApplication.Preferences = Repository.CreateDatabase();
 
@@ -142,7 +143,7 @@ namespace TelroTor
         /// </summary>
         /// <param name="sender">Sender.</param>
         /// <param name="e">E.</param>
-        void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
+        static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
             Exception ex = e.ExceptionObject as Exception;
 
@@ -425,7 +426,9 @@ namespace TelroTor
         public void SetSslValidation()
         {
             if (!TelroTorApplication.CurrentApplication.Preferences.SSLValidation)
-                System.Net.ServicePointManager.ServerCertificateValidationCallback += (se, cert, chain, sslerror) => true;
+                System.Net.ServicePointManager.ServerCertificateValidationCallback = (se, cert, chain, sslerror) => true;
+            else
+                System.Net.ServicePointManager.ServerCertificateValidationCallback = null;
         }
 
         public void ShowHideStatusBar()

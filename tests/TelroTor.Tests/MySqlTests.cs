@@ -22,6 +22,7 @@ namespace TelroTor.Tests
                 USE {Name};
                 CREATE TABLE item (id int AUTO_INCREMENT PRIMARY KEY, name varchar(20) NOT NULL, qty int, CONSTRAINT item_name UNIQUE (name));
                 INSERT INTO item (name, qty) SELECT CONCAT('i', seq), seq % 7 FROM seq_1_to_60;
+                CREATE TABLE memo (body longtext);
                 CREATE VIEW stock AS SELECT name, qty FROM item;
                 CREATE DEFINER = '{Name}'@'%' PROCEDURE restock(IN amount int) UPDATE item SET qty = qty + amount;
                 CREATE DEFINER = '{Name}'@'%' FUNCTION twice(x int) RETURNS int DETERMINISTIC RETURN x * 2;");
@@ -301,6 +302,18 @@ namespace TelroTor.Tests
             device.Tap("buttonSave");
             device.Tap("script");
             Assert.Contains($"EditTextQuery = \"ALTER TABLE `{db.Name}`.`item`\n  DROP COLUMN `qty`,\n  ADD COLUMN `note` text NULL;\"", device.Screen());
+        }
+
+        [Fact]
+        public void LongTextColumnOpensInTheColumnEditor()
+        {
+            var device = Open("Tables");
+            device.Row(RowOf(device, "memo"));
+            device.Tap("addeditdelete");
+            device.Tap("Edit");
+            device.Row(RowOf(device, "body"));
+            device.Tap("edit");
+            Assert.Contains("SpinnerType = longtext", device.Screen());
         }
     }
 }

@@ -47,6 +47,14 @@ namespace TelroTor.Tests
             device.Tap("buttonSave");
             device.Disclose(0);
             Assert.Contains("title: Home", device.Screen());
+
+            // Ticked again, the check is back in force at once.
+            device.Back();
+            device.Tap("settings");
+            device.Tick("checkBoxSSLValidation");
+            device.Tap("buttonSave");
+            device.Disclose(0);
+            Assert.Contains("The remote certificate was rejected", device.Screen());
         }
 
         [Fact]

@@ -13,7 +13,7 @@ namespace TelroTor.Tests
         {
             public readonly string Name = "ts_" + Guid.NewGuid().ToString("N").Substring(0, 8);
 
-            public Schema() => Run($"CREATE SCHEMA {Name}; CREATE TABLE {Name}.item (id int PRIMARY KEY, name varchar(20)); INSERT INTO {Name}.item VALUES (1, 'bolt'), (2, 'nut');");
+            public Schema() => Run($"CREATE SCHEMA {Name}; CREATE TABLE {Name}.item (id int PRIMARY KEY, name varchar(20)); INSERT INTO {Name}.item VALUES (1, 'bolt'), (2, 'nut'); CREATE TABLE {Name}.addr (host inet, net cidr);");
 
             public void Dispose() => Run($"DROP SCHEMA {Name} CASCADE");
 
@@ -147,6 +147,22 @@ namespace TelroTor.Tests
             device.Back();
             device.Tap("refresh");
             Assert.Equal(-1, RowOf(device, "part"));
+        }
+
+        [Fact]
+        public void EditedColumnsKeepTypesThatTheServerListLacks()
+        {
+            var device = Tables("addr");
+            device.Tap("addeditdelete");
+            device.Tap("Edit");
+            foreach (var (column, type) in new[] { ("host", "inet"), ("net", "cidr") })
+            {
+                device.Row(RowOf(device, column));
+                device.Tap("edit");
+                Assert.Contains($"SpinnerType = {type}", device.Screen());
+                device.Tap("buttonSave");
+                Assert.Equal(RowOf(device, column), RowOf(device, type));
+            }
         }
 
         [Fact]

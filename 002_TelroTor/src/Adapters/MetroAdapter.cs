@@ -115,7 +115,9 @@ namespace TelroTor.Adapters
             try
             {
                 bool update = false;
-                if (layout == null)
+                // A cell is reused only when it was built with an icon exactly when this item has
+                // one, so its holder has the views that the item needs.
+                if (layout?.ViewHolder == null || (layout.ViewHolder.Image == null) != (GridFragment.DataController.GetMetroData(position).Image == null))
                 {
                     layout = new LinearLayoutRow(context);
                     layout.LayoutParameters = new AbsListView.LayoutParams(CellSize.X, CellSize.Y);
@@ -147,8 +149,6 @@ namespace TelroTor.Adapters
                 }
 
                 MetroData metroData = GridFragment.DataController.GetMetroData(position);
-                // A cell built without an image has a null holder.Image, so reusing it for data
-                // that has an image throws. That exception is logged and the view is returned.
                 if (metroData.Image != null)
                 {
                     holder.Image.SetImageResource(ResourceManager.getResId(metroData.Image, typeof(Resource.Drawable)));
@@ -220,11 +220,11 @@ namespace TelroTor.Adapters
                 maxCellSize = width;
                 columns = 1;
             }
-            else if (maxCellSize * columns + thePadding > width)
+            else if (maxCellSize * columns > width)
             {
                 // Drops columns until they fit, recomputing the padding for each column count; a
                 // single column takes the whole remaining width.
-                while (columns != 1 && maxCellSize * columns + thePadding > width)
+                while (columns != 1 && maxCellSize * columns > width)
                 {
                     columns = columns - 1;
                     width = screen.WidthPixels;

@@ -229,10 +229,11 @@ namespace TelroTor.Adapters
 
             if (dynamicImageMethod != null)
             {
+                // This.image is shared across rows, so a row with no cached or returned image
+                // starts from none.
+                this.image = null;
                 if (dynamicImages.ContainsKey(position))
                 {
-                    // This.image is shared across rows. A row with no cached or returned image
-                    // keeps whatever the previous row last set.
                     this.image = dynamicImages[position];
                 }
                 else
@@ -245,14 +246,16 @@ namespace TelroTor.Adapters
                     }
                 }
             }
-            // The image view is created only if an image exists when the row is first built. A
-            // reused row is filled only through holder.Image.
-            if (!String.IsNullOrWhiteSpace(this.image))
+            // The image view is created if an image exists when the row is first built, and always
+            // when images are dynamic, as the header reserves their column. A reused row is filled
+            // only through holder.Image.
+            if (dynamicImageMethod != null || !String.IsNullOrWhiteSpace(this.image))
             {
                 ImageView imageIcon = new Controls.MPImageView(GridFragment.MainActivity);
                 imageIcon.LayoutParameters = new AbsListView.LayoutParams(imageSize, imageSize);
                 layoutRow.AddView(imageIcon);
-                imageIcon.SetImageResource(ResourceManager.getResId(this.image, typeof(Resource.Drawable)));
+                if (!String.IsNullOrWhiteSpace(this.image))
+                    imageIcon.SetImageResource(ResourceManager.getResId(this.image, typeof(Resource.Drawable)));
                 holder.Image = imageIcon;
 
 
@@ -260,9 +263,9 @@ namespace TelroTor.Adapters
             OrderedDictionary<string, object> items = GridFragment.DataController.GetColumnValues(position);
             foreach (var column in GridFragment.DataController.Columns)
             {
-                // Columns marked "S" are skipped, so items and the holders have no entries for
-                // them.
-                if (column.Hide == "S")
+                // Columns not marked "N" are skipped, as in the header, so the holders have no
+                // entries for them.
+                if (column.Hide != "N")
                 {
                     continue;
                 }
@@ -280,8 +283,6 @@ namespace TelroTor.Adapters
                 {
                     outputString = items[column.Name]?.ToString() ?? string.Empty;
                 }
-                // Every column that is not "S" is looked up in the widths; a key missing from
-                // columnWidths throws here.
                 int width = columnWidths[column.Name];
                 if (column.Name.StartsWith("QDGUDP"))
                 {
@@ -319,7 +320,8 @@ namespace TelroTor.Adapters
             {
                 ViewHolder holder = null;
                 bool update = false;
-                if (layout == null)
+                // A row left without a holder by a failed build is built again.
+                if (layout?.ViewHolder == null)
                 {
                     layout = new LinearLayoutRow(GridFragment.MainActivity);
                     layout.LayoutParameters = new AbsListView.LayoutParams(AbsListView.LayoutParams.WrapContent, AbsListView.LayoutParams.WrapContent);
@@ -354,6 +356,7 @@ namespace TelroTor.Adapters
 
                 if (dynamicImageMethod != null)
                 {
+                    this.image = null;
                     if (dynamicImages.ContainsKey(position))
                     {
                         this.image = dynamicImages[position];
@@ -374,11 +377,16 @@ namespace TelroTor.Adapters
                 {
                     holder.Image.SetImageResource(ResourceManager.getResId(this.image, typeof(Resource.Drawable)));
                 }
+                else
+                {
+                    // Clears the icon of the record that the row showed before.
+                    holder.Image?.SetImageResource(0);
+                }
 
                 OrderedDictionary<string, object> items = GridFragment.DataController.GetColumnValues(position);
                 foreach (var column in GridFragment.DataController.Columns)
                 {
-                    if (column.Hide == "S")
+                    if (column.Hide != "N")
                     {
                         continue;
                     }

@@ -135,9 +135,7 @@ namespace TelroTor.Controllers
                 return row.ToDictionary(Table.Columns);
             }
 
-            // This reads the cached field, not the Columns property, so Columns must have been
-            // read at least once before this runs, or the field is still null.
-            foreach (Column column in columns)
+            foreach (Column column in Columns)
             {
                 // Matched by reflection on the property name; a column with no matching property
                 // yields a null value, not an error.

@@ -57,18 +57,18 @@ namespace TelroTor.Controllers
                         // Table columns come from the direct parent's controller even when parent
                         // was moved up a level.
                         var controller = (TableDataController)GridFragment.Parent.DataController;
-                        if (parent.Data is Row)
+                        if (parent?.Data is Row)
                         {
                             // Row data is read through the table's columns; other objects are read
                             // by reflecting the property named in TitleField.
-                            title = ((Row)parent.Data).GetColumnValue(screen.TitleField, controller.Table.Columns).ToString();
+                            title = ((Row)parent.Data).GetColumnValue(screen.TitleField, controller.Table.Columns)?.ToString();
                         }
                         else
                         {
                             var property = parent?.Data?.GetType().GetProperty(screen.TitleField);
                             if (property != null)
                             {
-                                title = property.GetValue(parent.Data).ToString();
+                                title = property.GetValue(parent.Data)?.ToString();
                             }
                         }
                     }

@@ -318,7 +318,7 @@ namespace TelroTor.Details
                     BaseFragment cf = CallingFragment;
                     while (cf != null)
                     {
-                        cf.ApplyTheme(View, true);
+                        cf.ApplyTheme(cf.View, true);
                         cf = cf.Parent?.DataController?.Fragment;
                     }
                 }

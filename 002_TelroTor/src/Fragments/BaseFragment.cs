@@ -104,7 +104,7 @@ namespace TelroTor.Fragments
             {
                 // The controller type comes from screen data and needs a public parameterless
                 // constructor. When there is no controller type, DataController stays null, and
-                // SetTitle will then throw.
+                // SetTitle then uses the screen title.
                 DataController = (BaseDataController)Activator.CreateInstance(Screen.DataController);
                 DataController.Fragment = this;
             }            
@@ -115,7 +115,7 @@ namespace TelroTor.Fragments
 
         public virtual void SetTitle()
         {
-            var title = DataController.GetTitle();
+            var title = DataController?.GetTitle();
             // A blank controller title falls back to the static screen title.
             MainActivity.SetHeader(string.IsNullOrWhiteSpace(title) ? Screen.Title : title);
         }
@@ -246,12 +246,12 @@ namespace TelroTor.Fragments
                 {
                     MainActivity.PushFragment(BaseFragment.New(action, parent), this, false);
                 }
-                if(!screenData.ContentIsMenu)
-                {
-                    // Puts back the ChildScreen saved before any dynamic override. This happens
-                    // only when an action was found.
-                    Screen.ChildScreen = prevScreen;
-                }
+            }
+            if(!screenData.ContentIsMenu)
+            {
+                // Puts back the ChildScreen saved before any dynamic override, whether or not an
+                // action was found.
+                Screen.ChildScreen = prevScreen;
             }
         }
 

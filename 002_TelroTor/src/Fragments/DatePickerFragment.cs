@@ -20,6 +20,14 @@ namespace TelroTor.Fragments
         Context context;
         Action<DateTime> datePickedAction;
 
+        /// <summary>
+        /// Used when the system re-creates the picker, as on rotation; it then opens on today and
+        /// OK only closes it.
+        /// </summary>
+        public DatePickerFragment() : this(null, DateTime.Today, null)
+        {
+        }
+
         public DatePickerFragment(Context context, DateTime date, Action<DateTime> datePickedAction)
         {
             this.date = date;
@@ -36,14 +44,14 @@ namespace TelroTor.Fragments
             var day = date.Day;
             // No date-set listener is attached. Picking a date does nothing until OK is pressed.
             EventHandler<DatePickerDialog.DateSetEventArgs> dateSet = null;
-            var dialog = new DatePickerDialog(context, dateSet, year, month, day);
+            var dialog = new DatePickerDialog(context ?? Activity, dateSet, year, month, day);
             dialog.SetCancelable(true);
             dialog.SetCanceledOnTouchOutside(true);
             EventHandler<DialogClickEventArgs> ok = (s, e) =>
             {
                 // The picker's DateTime is read when OK is pressed, so the action receives the
                 // date shown at that moment.
-                datePickedAction.Invoke(dialog.DatePicker.DateTime);
+                datePickedAction?.Invoke(dialog.DatePicker.DateTime);
                 this.Dismiss();
             };
             EventHandler<DialogClickEventArgs> cancel = (s, e) =>

@@ -182,8 +182,8 @@ namespace TelroTor.Fragments
                     }
                     if(control is Spinner)
                     {
-                        // With no selection this gives null.
-                        val = (((Spinner)control as Spinner).SelectedItem)?.ToString();
+                        // With no selection the stored value is kept.
+                        val = (((Spinner)control as Spinner).SelectedItem)?.ToString() ?? prop.GetValue(Data);
                     }
                     prop.SetValue(Data, val);
                 }

@@ -34,8 +34,6 @@ namespace TelroTor.Generic
             // delegating branches at the end replace this object entirely rather than filling it
             // in.
             var screen = new ScreenData() { ID = screenId };            
-            // This is a standalone if, not part of the else-if chain below, so for this ID the
-            // chain below is still evaluated.
             if (screenId == "SCREEN_BIRDGE_ID")
             {
                 screen.Title = "Bridges";
@@ -118,7 +116,7 @@ namespace TelroTor.Generic
             }
             // Home is a menu screen: its rows come from ChildScreens instead of a data source of
             // its own.
-            if (screenId == "SCREEN_HOME_ID")
+            else if (screenId == "SCREEN_HOME_ID")
             {
                 screen.Title = "Home";
                 screen.ContentIsMenu = true;

@@ -93,11 +93,11 @@ namespace TelroTor.Model
             }
             else
             {
-                if ((requiredWidth * columns) + itemWidth > screenWidth)
+                if (requiredWidth * columns > screenWidth)
                 {
                     // Width is recomputed from the full screen each time, because the gap total
                     // changes with the column count.
-                    while (columns != 1 && (requiredWidth * columns) + itemWidth > screenWidth)
+                    while (columns != 1 && requiredWidth * columns > screenWidth)
                     {
                         columns -= 1;
                         screenWidth = metrics.WidthPixels;

@@ -99,7 +99,6 @@ namespace TelroTor.MySql
                                                         MP_Button.MP_DetailButton,
                                                         MP_Button.MP_QueryButton,
                                                         MP_Button.MP_MailButton,
-                                                        MP_Button.MP_HomeButton,
                                                         MP_Button.MP_RefreshButton,
                                                         MP_Button.MP_ExpandCollapse
                                                         };

@@ -47,8 +47,9 @@ namespace TelroTor.MySql
 
         public List<string> GetDataTypes()
         {
-            // Data types are fetched once per controller and then cached.
-            if (dataTypes != null)
+            // Data types are fetched once per controller and then cached. An edit fetches them
+            // again, so that the edited column's own type is appended below.
+            if (dataTypes != null && GridFragment.LastClickedButton != MP_Button.MP_EditButton)
                 return dataTypes;
 
             dataTypes = new List<string>();
@@ -57,6 +58,12 @@ namespace TelroTor.MySql
             // its result is used immediately below.
             bridgeRequest.SetResponseHandler(GridFragment, null);
             BridgeResponse bridgeResponse = BridgeCaller.Invoke(bridgeRequest);
+            // A failed fetch is not cached.
+            if (bridgeResponse.SingleResponse?.Success != true)
+            {
+                dataTypes = null;
+                return new List<string>();
+            }
             dataTypes.AddRange(bridgeResponse.SingleResponse.Rows.Cast<string>());
             // When editing, the column's current type is appended if the server list lacks it, so
             // the picker can still show the existing value.
@@ -86,7 +93,8 @@ namespace TelroTor.MySql
             tableColumn.Type = row.GetColumnValue("DATA_TYPE", Table.Columns).ToString();
             object length = row.GetColumnValue("CHARACTER_MAXIMUM_LENGTH", Table.Columns);
             // Missing length, precision or scale become 0 in the editor.
-            tableColumn.Length = length != null ? Convert.ToInt32(length) : 0;
+            // Long text lengths past the int range (longtext's 4294967295) show as int.MaxValue.
+            tableColumn.Length = length != null ? (int)Math.Min(Convert.ToInt64(length), int.MaxValue) : 0;
             object precision = row.GetColumnValue("NUMERIC_PRECISION", Table.Columns);
             tableColumn.Precision = precision != null ? Convert.ToInt32(precision) : 0;
             object scale = row.GetColumnValue("NUMERIC_SCALE", Table.Columns);

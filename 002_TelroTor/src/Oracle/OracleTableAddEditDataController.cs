@@ -43,13 +43,19 @@ namespace TelroTor.Oracle
 
         public List<string> GetDataTypes()
         {
-            if (dataTypes != null)
+            // An edit fetches the types again, so that the edited column's own type is appended below.
+            if (dataTypes != null && GridFragment.LastClickedButton != MP_Button.MP_EditButton)
                 return dataTypes;
 
             dataTypes = new List<string>();
             BridgeRequest bridgeRequest = BridgeRequest.AppSingleBridgeRequest(OracleBridgeConstants.ORACLE_CLASS_TABLE, OracleBridgeConstants.ORACLE_METHOD_DATATYPES, new List<object>(), true);
             bridgeRequest.SetResponseHandler(GridFragment, null);
             BridgeResponse bridgeResponse = BridgeCaller.Invoke(bridgeRequest);
+            if (bridgeResponse.SingleResponse?.Success != true)
+            {
+                dataTypes = null;
+                return new List<string>();
+            }
             dataTypes.AddRange(bridgeResponse.SingleResponse.Rows.Cast<string>());
             if (GridFragment.LastClickedButton == MP_Button.MP_EditButton)
             {

@@ -59,7 +59,8 @@ namespace TelroTor.SqlServer
 
         public List<string> GetDataTypes()
         {
-            if (dataTypes != null)
+            // An edit fetches the types again, so that the edited column's own type is appended below.
+            if (dataTypes != null && GridFragment.LastClickedButton != MP_Button.MP_EditButton)
             {
                 return dataTypes;
             }
@@ -73,6 +74,11 @@ namespace TelroTor.SqlServer
             );
             bridgeRequest.SetResponseHandler(GridFragment, null);
             BridgeResponse bridgeResponse = BridgeCaller.Invoke(bridgeRequest);
+            if (bridgeResponse.SingleResponse?.Success != true)
+            {
+                dataTypes = null;
+                return new List<string>();
+            }
             dataTypes.AddRange(bridgeResponse.SingleResponse.Rows.Cast<string>());
 
             if (GridFragment.LastClickedButton == MP_Button.MP_EditButton)

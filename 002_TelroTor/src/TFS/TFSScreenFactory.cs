@@ -227,10 +227,9 @@ namespace TelroTor.TFS
 			}
 			if (screenId == "SCREEN_TFS_CHANGESET_CHANGES_ID")
 			{
-				// This title is "Queries" even though the screen lists the changes of a changeset;
-				// it is set only here. The rows are keyed by "Item", and the child screen comes
-				// from the "changesChildScreen" handler.
-				screenData.Title = "Queries";
+				// The rows are keyed by "Item", and the child screen comes from the
+				// "changesChildScreen" handler.
+				screenData.Title = "Changes";
 				screenData.ChildScreen = "SCREEN_TFS_SOURCE_ID";
 				screenData.DataController = typeof(TFSBridgeDataController);
 				screenData.RowView = typeof(Adapters.ListAdapter);

@@ -124,7 +124,7 @@ namespace TelroTor.Views
                 {
                     // Assigned before the null check, so a failed request clears the stored
                     // response.
-                    this.Response = bridgeResponse.MatrixResponse;
+                    this.Response = bridgeResponse?.MatrixResponse;
 
                     if (bridgeResponse?.MatrixResponse != null)
                     {

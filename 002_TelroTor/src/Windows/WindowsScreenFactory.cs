@@ -360,7 +360,7 @@ namespace TelroTor.Windows
 
             } else if (screenId == "ACTION_WIN_USER_SAVE_GROUP_ID")
 			{
-				screenData.Title = "Unlock";
+				screenData.Title = "Save Group";
 				screenData.SelectMethod = "saveGroup";
 
 			} else if (screenId == "SCREEN_WIN_HYPERVISOR_ID")
