@@ -56,7 +56,7 @@ namespace TelroTor.SqlServer
 		public override List<string> GetSpinnerData(int id)
 		{
 			if (id == Resource.Id.SpinnerType)
-				return (CallingFragment.DataController as SqlServreTableAddEditDataController).GetDataTypes();
+				return (CallingFragment.DataController as SqlServerTableAddEditDataController).GetDataTypes();
 			return new List<string>();
 		}
 

@@ -562,7 +562,7 @@ namespace TelroTor.SqlServer
                 // screen title
                 screenObject.Title = "Table";
                 // screen data controller
-                screenObject.DataController = typeof(SqlServreTableAddEditDataController);
+                screenObject.DataController = typeof(SqlServerTableAddEditDataController);
                 // screen row viewer
                 screenObject.RowView = typeof(Adapters.ListAdapter);
                 // avaialble buttons in toobar

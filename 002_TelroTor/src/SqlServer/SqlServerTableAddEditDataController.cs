@@ -13,7 +13,7 @@ using TelroTor.Model;
 
 namespace TelroTor.SqlServer
 {
-    public class SqlServreTableAddEditDataController : TableDataController
+    public class SqlServerTableAddEditDataController : TableDataController
     {
         List<string> dataTypes;
 
