@@ -55,7 +55,6 @@ namespace TelroTor.Controllers
                 return rows;
             }
         }
-        public IList SearchRow { get; set; }
 
         public dynamic ExtraData { get; set; }
 
@@ -424,7 +423,7 @@ namespace TelroTor.Controllers
             toolbarAction(button);
         }
 
-        public virtual void dependecyTouched()
+        public virtual void dependencyTouched()
         {
         }
 
@@ -438,7 +437,7 @@ namespace TelroTor.Controllers
 
         /// <summary>
         /// Calls the method whose name is in the screen's ToolbarMethod, passing the button type.
-        /// An unknown name is ignored. The cast is unchecked, so this assumes the screen is
+        /// An unknown name is ignored. The screen is not checked, so this assumes it is
         /// BridgeScreenData.
         /// </summary>
         public virtual void toolbarAction(ImageButton button)
@@ -576,7 +575,7 @@ namespace TelroTor.Controllers
             try
             {
                 Fragment.LastClickedButton = MP_Button.MP_DependentButton;
-                dependecyTouched();
+                dependencyTouched();
             }
             catch (Exception e)
             {
@@ -588,7 +587,7 @@ namespace TelroTor.Controllers
         {
             try
             {
-                Fragment.LastClickedButton = MP_Button.MP_ReferenceBUtton;
+                Fragment.LastClickedButton = MP_Button.MP_ReferenceButton;
                 referenceTouched();
             }
             catch (Exception e)

@@ -48,7 +48,7 @@ namespace TelroTor.Controls
             images.Add(MP_Button.MP_QueryButton, Resource.Drawable.query);
             images.Add(MP_Button.MP_ScriptButton, Resource.Drawable.script);
             images.Add(MP_Button.MP_DependentButton, Resource.Drawable.dependency);
-            images.Add(MP_Button.MP_ReferenceBUtton, Resource.Drawable.reference);
+            images.Add(MP_Button.MP_ReferenceButton, Resource.Drawable.reference);
             images.Add(MP_Button.MP_SizeButton, Resource.Drawable.size);
             images.Add(MP_Button.MP_StartButton, Resource.Drawable.start);
             images.Add(MP_Button.MP_StopButton, Resource.Drawable.stop);
@@ -89,7 +89,7 @@ namespace TelroTor.Controls
             callBacks.Add(MP_Button.MP_QueryButton, "query");
             callBacks.Add(MP_Button.MP_ScriptButton, "script");
             callBacks.Add(MP_Button.MP_DependentButton, "dependent");
-            callBacks.Add(MP_Button.MP_ReferenceBUtton, "reference");
+            callBacks.Add(MP_Button.MP_ReferenceButton, "reference");
             callBacks.Add(MP_Button.MP_SizeButton, "size");
             callBacks.Add(MP_Button.MP_StartButton, "start");
             callBacks.Add(MP_Button.MP_StopButton, "stop");
@@ -118,7 +118,7 @@ namespace TelroTor.Controls
             this.fragment = fragment;
             // Only the buttons the screen declares are shown, yet their order always comes from
             // the images table.
-            MP_Button[] buttons = gridFragamentDelegate.Screen.Buttons;
+            MP_Button[] buttons = baseFragment.Screen.Buttons;
             ViewGroup toolbar = (ViewGroup)parent.FindViewById(Resource.Id.toolbar);
             foreach (KeyValuePair<MP_Button, int> pair in images)
             {
@@ -141,14 +141,14 @@ namespace TelroTor.Controls
             }
         }
 
-        private BaseFragment gridFragamentDelegate => fragment as BaseFragment;
+        private BaseFragment baseFragment => fragment as BaseFragment;
 
         private void Button_Click(object sender, EventArgs e)
         {
             ImageButton button = (ImageButton)sender;
             // A button with no callback entry would throw here, so every key in images also needs
             // an entry in callBacks.
-            MethodInfo methodInfo = gridFragamentDelegate.DataController.GetType().GetMethod(callBacks[button.ButtonType]);
+            MethodInfo methodInfo = baseFragment.DataController.GetType().GetMethod(callBacks[button.ButtonType]);
             // A controller without the named method simply ignores the click.
             if (methodInfo != null)
             {
@@ -156,7 +156,7 @@ namespace TelroTor.Controls
                 {
                     // The method must take a single parameter to which the clicked button can be
                     // passed; exceptions thrown inside it are shown to the user.
-                    methodInfo.Invoke(gridFragamentDelegate.DataController, new object[] { button });
+                    methodInfo.Invoke(baseFragment.DataController, new object[] { button });
                 }
                 catch (Exception ex)
                 {

@@ -22,7 +22,7 @@ namespace TelroTor.Model
         MP_ScriptButton = 8,
         MP_MailButton = 9,
         MP_DependentButton = 10,
-        MP_ReferenceBUtton = 11,
+        MP_ReferenceButton = 11,
         MP_HomeButton = 12,
         MP_SizeButton = 13,
         MP_StartButton = 14,

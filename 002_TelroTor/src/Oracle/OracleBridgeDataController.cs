@@ -80,7 +80,7 @@ namespace TelroTor.Oracle
             }
         }
 
-        public override void dependecyTouched()
+        public override void dependencyTouched()
         {
             if (!isRowSelected()) return;
 

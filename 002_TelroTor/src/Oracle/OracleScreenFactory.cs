@@ -121,7 +121,7 @@ namespace TelroTor.Oracle
 					MP_Button.MP_DetailButton,
 					MP_Button.MP_ScriptButton,
 					MP_Button.MP_DependentButton,
-					MP_Button.MP_ReferenceBUtton,
+					MP_Button.MP_ReferenceButton,
 					MP_Button.MP_HomeButton,
 					MP_Button.MP_MailButton,
 					MP_Button.MP_ExpandCollapse
@@ -146,7 +146,7 @@ namespace TelroTor.Oracle
 						MP_Button.MP_DetailButton,
 						MP_Button.MP_ScriptButton,
 						MP_Button.MP_DependentButton,
-						MP_Button.MP_ReferenceBUtton,
+						MP_Button.MP_ReferenceButton,
 						MP_Button.MP_HomeButton,
 						MP_Button.MP_MailButton,
 						MP_Button.MP_ExpandCollapse
@@ -161,7 +161,7 @@ namespace TelroTor.Oracle
 						MP_Button.MP_DetailButton,
 						MP_Button.MP_ScriptButton,
 						MP_Button.MP_DependentButton,
-						MP_Button.MP_ReferenceBUtton,
+						MP_Button.MP_ReferenceButton,
 						MP_Button.MP_HomeButton,
 						MP_Button.MP_MailButton,
 						MP_Button.MP_ExpandCollapse
@@ -222,7 +222,7 @@ namespace TelroTor.Oracle
 				MP_Button.MP_DetailButton,
 				MP_Button.MP_ScriptButton,
 				MP_Button.MP_DependentButton,
-				MP_Button.MP_ReferenceBUtton,
+				MP_Button.MP_ReferenceButton,
 				MP_Button.MP_HomeButton,
 				MP_Button.MP_MailButton,
 				MP_Button.MP_ExpandCollapse
@@ -314,7 +314,7 @@ namespace TelroTor.Oracle
 				MP_Button.MP_DetailButton,
 				MP_Button.MP_ScriptButton,
 				MP_Button.MP_DependentButton,
-				MP_Button.MP_ReferenceBUtton,
+				MP_Button.MP_ReferenceButton,
 				MP_Button.MP_HomeButton,
 				MP_Button.MP_MailButton,
 				MP_Button.MP_ExpandCollapse
@@ -406,7 +406,7 @@ namespace TelroTor.Oracle
 				MP_Button.MP_DetailButton,
 				MP_Button.MP_ScriptButton,
 				MP_Button.MP_DependentButton,
-				MP_Button.MP_ReferenceBUtton,
+				MP_Button.MP_ReferenceButton,
 				MP_Button.MP_HomeButton,
 				MP_Button.MP_MailButton,
 				MP_Button.MP_ExpandCollapse
@@ -466,7 +466,7 @@ namespace TelroTor.Oracle
 				MP_Button.MP_DetailButton,
 				MP_Button.MP_ScriptButton,
 				MP_Button.MP_DependentButton,
-				MP_Button.MP_ReferenceBUtton,
+				MP_Button.MP_ReferenceButton,
 				MP_Button.MP_HomeButton,
 				MP_Button.MP_MailButton,
 				MP_Button.MP_ExpandCollapse
@@ -523,7 +523,7 @@ namespace TelroTor.Oracle
 				MP_Button.MP_DetailButton,
 				MP_Button.MP_ScriptButton,
 				MP_Button.MP_DependentButton,
-				MP_Button.MP_ReferenceBUtton,
+				MP_Button.MP_ReferenceButton,
 				MP_Button.MP_HomeButton,
 				MP_Button.MP_MailButton,
 				MP_Button.MP_ExpandCollapse
@@ -552,7 +552,7 @@ namespace TelroTor.Oracle
 				MP_Button.MP_DetailButton,
 				MP_Button.MP_ScriptButton,
 				MP_Button.MP_DependentButton,
-				MP_Button.MP_ReferenceBUtton,
+				MP_Button.MP_ReferenceButton,
 				MP_Button.MP_HomeButton,
 				MP_Button.MP_MailButton,
 				MP_Button.MP_ExpandCollapse
@@ -581,7 +581,7 @@ namespace TelroTor.Oracle
 				MP_Button.MP_DetailButton,
 				MP_Button.MP_ScriptButton,
 				MP_Button.MP_DependentButton,
-				MP_Button.MP_ReferenceBUtton,
+				MP_Button.MP_ReferenceButton,
 				MP_Button.MP_HomeButton,
 				MP_Button.MP_MailButton,
 				MP_Button.MP_ExpandCollapse
