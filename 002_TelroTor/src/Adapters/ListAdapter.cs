@@ -367,8 +367,6 @@ namespace TelroTor.Adapters
                         if (!String.IsNullOrWhiteSpace(dynamicImage))
                         {
                             this.image = dynamicImage;
-                            // Uses the indexer rather than Add because the key may have been
-                            // cached since the check above.
                             dynamicImages[position] = this.image;
                         }
                     }
@@ -423,8 +421,7 @@ namespace TelroTor.Adapters
         private Controls.RowHeaderLabel CreateHeaderLabel(string text, int width)
         {
             Controls.RowHeaderLabel tvLabel = new Controls.RowHeaderLabel(GridFragment.MainActivity);
-            int y = ResourceManager.dpToPx(30);
-            tvLabel.LayoutParameters = new AbsListView.LayoutParams(width, y);
+            tvLabel.LayoutParameters = new AbsListView.LayoutParams(width, imageSize);
             tvLabel.Text = text;
             return tvLabel;
         }

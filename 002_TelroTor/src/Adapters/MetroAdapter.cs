@@ -18,7 +18,7 @@ namespace TelroTor.Adapters
         private int columns;
         private static int imageWidth = ResourceManager.dpToPx(50);
 
-        public MetroAdapter(GridFragment fragmet) : base(fragmet)
+        public MetroAdapter(GridFragment gridFragment) : base(gridFragment)
         {
 
         }
@@ -76,17 +76,17 @@ namespace TelroTor.Adapters
             }
             // The title width is the cell width minus 50 dp for the icon and 50 dp for the
             // disclosure button when present, so the row fits the cell.
-            int r = 0;
+            int reservedWidth = 0;
             if (metroData.Image != null)
-                r = imageWidth;
+                reservedWidth = imageWidth;
             if (GridFragment.Screen.Disclosure)
-                r = r + imageWidth;
+                reservedWidth = reservedWidth + imageWidth;
             TextView textView = new TextView(GridFragment.MainActivity);
 
             textView.SetTypeface(null, TypefaceStyle.Bold);
             textView.SetTextColor(Color.White);
             textView.Gravity = GravityFlags.CenterVertical;
-            textView.LayoutParameters = new LinearLayout.LayoutParams(CellSize.X - r, CellSize.Y);
+            textView.LayoutParameters = new LinearLayout.LayoutParams(CellSize.X - reservedWidth, CellSize.Y);
             layout.AddView(textView);
 
             holder.TextView = textView;

@@ -15,7 +15,7 @@ namespace TelroTor.Adapters
     /// </summary>
     public class StoreAdapter : MetroAdapter
     {
-        public StoreAdapter(GridFragment fragmet) : base(fragmet)
+        public StoreAdapter(GridFragment gridFragment) : base(gridFragment)
         {
         }
 
@@ -34,7 +34,7 @@ namespace TelroTor.Adapters
                 if (layout == null)
                 {
                     // Instantiate new linar layout
-                    var inflater = GridFragment.MainActivity.GetSystemService("layout_inflater") as LayoutInflater;
+                    var inflater = GridFragment.MainActivity.GetSystemService(Android.Content.Context.LayoutInflaterService) as LayoutInflater;
                     layout = inflater.Inflate(Resource.Layout.StoreRowView, null);
 
                     // Apply cell layout parameters

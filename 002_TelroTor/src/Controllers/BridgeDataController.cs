@@ -10,7 +10,7 @@ using Xamarin.InAppBilling;
 namespace TelroTor.Controllers
 {
     /// <summary>
-    /// Grid of stored server connections: add, edit, delete and search them, and sign in to get a
+    /// Grid of stored bridge connections: add, edit, delete and search them, and sign in to get a
     /// session token.
     /// </summary>
     public class BridgeDataController : ServerDataController

@@ -192,7 +192,6 @@ namespace TelroTor.Controllers
         /// </summary>
         public override void homeTouched()
         {
-            var screen = FileBrowserFragment.Screen.ID;
             var parent = FileBrowserFragment.Parent;
             while (parent.Screen.ID == "SCREEN_FILE_BROWSER")
             {

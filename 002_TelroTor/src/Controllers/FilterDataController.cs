@@ -80,7 +80,6 @@ namespace TelroTor.Controllers
 
         public override bool SaveRow(Object data, DetailFragment detailFragment)
         {
-            var isOk = true;
             var filter = data as Filter;
 
             // Resolves the displayed header back to the parent table's column, so the request
@@ -104,7 +103,7 @@ namespace TelroTor.Controllers
 
             RefreshParent();
 
-            return isOk;
+            return true;
         }
 
         /// <summary>

@@ -14,9 +14,9 @@ namespace TelroTor.Controllers
             var defaultFilename = RemoteFileBrowserFragment.DefaultFileName ?? string.Empty;
             // Only a parent that is not itself a remote browser supplies the configured startup
             // folder. Nested browsers continue from the Path of the parent's row.
-            var loadingLocalData = (RemoteFileBrowserFragment.Parent.Screen.ID != "SCREEN_REMOTE_FILE_BROWSER");
+            var isTopLevelBrowser = (RemoteFileBrowserFragment.Parent.Screen.ID != "SCREEN_REMOTE_FILE_BROWSER");
             var startupDir = string.Empty;
-            if (loadingLocalData)
+            if (isTopLevelBrowser)
             {
                 startupDir = RemoteFileBrowserFragment.StartupDir ?? string.Empty;
             }
@@ -49,7 +49,7 @@ namespace TelroTor.Controllers
         {
             var row = (GetRowData(index) as Row);
             var type = row.GetColumnValue("Type", Table.Columns)?.ToString();
-            var selectedPath = row.GetColumnValue("Name", Table.Columns)?.ToString();
+            var selectedName = row.GetColumnValue("Name", Table.Columns)?.ToString();
 
             // A file ends browsing through OpenSave, which may be null. Anything else opens a
             // nested browser on the tapped entry's Name.
@@ -57,19 +57,18 @@ namespace TelroTor.Controllers
             {
                 FileInfo info = new FileInfo();
                 info.IsDirectory = false;
-                info.Name = selectedPath;
+                info.Name = selectedName;
                 info.FullName = row.GetColumnValue("Path", Table.Columns)?.ToString();
                 RemoteFileBrowserFragment.OpenSave?.Invoke(info);
             }
             else
             {
-                RemoteFileBrowserFragment.ShowRemoteFileBrowser(RemoteFileBrowserFragment.FileBrowserType, RemoteFileBrowserFragment.DefaultFileName, RemoteFileBrowserFragment.StartupDir, RemoteFileBrowserFragment.OpenSave, selectedPath);
+                RemoteFileBrowserFragment.ShowRemoteFileBrowser(RemoteFileBrowserFragment.FileBrowserType, RemoteFileBrowserFragment.DefaultFileName, RemoteFileBrowserFragment.StartupDir, RemoteFileBrowserFragment.OpenSave, selectedName);
             }
         }
 
         public override void homeTouched()
         {
-            var screen = RemoteFileBrowserFragment.Screen.ID;
             var parent = RemoteFileBrowserFragment.Parent;
             // Walks past every nested browser screen so the back stack is popped to the screen
             // that opened browsing.

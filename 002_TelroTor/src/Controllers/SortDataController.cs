@@ -89,7 +89,6 @@ namespace TelroTor.Controllers
 
         public override bool SaveRow(Object data, DetailFragment detailFragment)
         {
-            var isOk = true;
             var sort = data as Sort;
 
             // Maps the chosen header back to a column of the parent table, which is what the
@@ -108,7 +107,7 @@ namespace TelroTor.Controllers
 
             RefreshParent();
 
-            return isOk;
+            return true;
         }
 
         private void RefreshParent()

@@ -357,9 +357,7 @@ namespace TelroTor.Controllers
                     {
                         // Parameter values are read from the parent screen's data, in dictionary
                         // order, which is the order the bridge method expects.
-                        var value = GetColumnValueInScreen(parameter.Value, parameter.Key, GridFragment.Parent);
-
-                        result.Add(value);
+                        result.Add(GetColumnValueInScreen(parameter.Value, parameter.Key, GridFragment.Parent));
                     }
                 }
             }
