@@ -86,7 +86,7 @@ namespace TelroTor
             AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
             TelroTorApplication.CurrentApplication.Preferences = Repository.CreateDatabase();
 
-            // Create mainContent and add to activity layout
+            // Create the bridge list screen and add it to mainContent
             Fragment fragment = BaseFragment.New("SCREEN_BIRDGE_ID", null);
 
             FragmentManager.BeginTransaction().Add(Resource.Id.mainContent, fragment).Commit();
@@ -387,7 +387,7 @@ namespace TelroTor
             {
                 Drawable drawable = BackGround();
 
-                if ((int)Build.VERSION.SdkInt < 16)
+                if (Build.VERSION.SdkInt < BuildVersionCodes.JellyBean)
                     mainContent.SetBackgroundDrawable(drawable);
                 else
                     mainContent.Background = drawable;

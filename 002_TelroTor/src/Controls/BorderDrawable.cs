@@ -12,7 +12,7 @@ namespace TelroTor.Controls
         Paint paint;
         Rect rect;
         Path path;
-        Rect tRect;
+        Rect innerRect;
 
         public BorderDrawable(Drawable background)
         {
@@ -34,7 +34,7 @@ namespace TelroTor.Controls
             get; set;
         }
 
-        public int LefBorderWidth
+        public int LeftBorderWidth
         {
             get; set;
         }
@@ -75,23 +75,23 @@ namespace TelroTor.Controls
         }
         public override void Draw(Canvas canvas)
         {
-            // CopyBounds returns fresh Rect instances, so shrinking tRect leaves the full bounds
+            // CopyBounds returns fresh Rect instances, so shrinking innerRect leaves the full bounds
             // held in rect untouched.
             this.rect = this.CopyBounds();
-            this.tRect = this.CopyBounds();
+            this.innerRect = this.CopyBounds();
 
-            this.tRect.Left += this.LefBorderWidth;
-            this.tRect.Right -= this.RightBorderWidth;
-            this.tRect.Top += this.TopBorderWidth;
-            this.tRect.Bottom -= this.BottomBorderWidth;
+            this.innerRect.Left += this.LeftBorderWidth;
+            this.innerRect.Right -= this.RightBorderWidth;
+            this.innerRect.Top += this.TopBorderWidth;
+            this.innerRect.Bottom -= this.BottomBorderWidth;
 
             // Bounds is narrowed to the inner rect while the background draws and is set back to
             // the full rect afterwards, so later code sees the full bounds.
-            this.Bounds = this.tRect;
+            this.Bounds = this.innerRect;
 
             if (this.Background != null)
             {
-                this.Background.Bounds = this.tRect;
+                this.Background.Bounds = this.innerRect;
                 this.Background.Draw(canvas);
             }
 
@@ -107,15 +107,15 @@ namespace TelroTor.Controls
             canvas.Save();
 
             // A width of zero or less skips that side entirely, and its colour is never read.
-            if (this.LefBorderWidth > 0)
+            if (this.LeftBorderWidth > 0)
             {
                 this.path.Reset();
                 this.paint.Color = this.LeftBorderColor;
                 // The outer edge runs corner to corner and the inner edge is shortened by the
                 // neighbouring widths, which produces the mitred corner.
                 this.path.MoveTo(this.rect.Left, this.rect.Top);
-                this.path.LineTo(this.rect.Left + this.LefBorderWidth, this.rect.Top + this.TopBorderWidth);
-                this.path.LineTo(this.rect.Left + this.LefBorderWidth, this.rect.Bottom - this.BottomBorderWidth);
+                this.path.LineTo(this.rect.Left + this.LeftBorderWidth, this.rect.Top + this.TopBorderWidth);
+                this.path.LineTo(this.rect.Left + this.LeftBorderWidth, this.rect.Bottom - this.BottomBorderWidth);
                 this.path.LineTo(this.rect.Left, this.rect.Bottom);
                 this.path.Close();
 
@@ -140,7 +140,7 @@ namespace TelroTor.Controls
                 this.path.Reset();
                 this.paint.Color = this.TopBorderColor;
                 this.path.MoveTo(this.rect.Left, this.rect.Top);
-                this.path.LineTo(this.rect.Left + this.LefBorderWidth, this.rect.Top + this.TopBorderWidth);
+                this.path.LineTo(this.rect.Left + this.LeftBorderWidth, this.rect.Top + this.TopBorderWidth);
                 this.path.LineTo(this.rect.Right - this.RightBorderWidth, this.rect.Top + this.TopBorderWidth);
                 this.path.LineTo(this.rect.Right, this.rect.Top);
                 this.path.Close();
@@ -153,7 +153,7 @@ namespace TelroTor.Controls
                 this.path.Reset();
                 this.paint.Color = this.BottomBorderColor;
                 this.path.MoveTo(this.rect.Left, this.rect.Bottom);
-                this.path.LineTo(this.rect.Left + this.LefBorderWidth, this.rect.Bottom - this.BottomBorderWidth);
+                this.path.LineTo(this.rect.Left + this.LeftBorderWidth, this.rect.Bottom - this.BottomBorderWidth);
                 this.path.LineTo(this.rect.Right - this.RightBorderWidth, this.rect.Bottom - this.BottomBorderWidth);
                 this.path.LineTo(this.rect.Right, this.rect.Bottom);
                 this.path.Close();
@@ -178,7 +178,7 @@ namespace TelroTor.Controls
 
         public void SetLeftBorder(int leftBorderWidth, Color leftBorderColor)
         {
-            this.LefBorderWidth = leftBorderWidth;
+            this.LeftBorderWidth = leftBorderWidth;
             this.LeftBorderColor = leftBorderColor;
         }
 
@@ -190,7 +190,7 @@ namespace TelroTor.Controls
 
         public void SetBorder(int width, Color color)
         {
-            this.LefBorderWidth = this.RightBorderWidth = this.BottomBorderWidth = this.TopBorderWidth = width;
+            this.LeftBorderWidth = this.RightBorderWidth = this.BottomBorderWidth = this.TopBorderWidth = width;
             this.LeftBorderColor = this.RightBorderColor = this.BottomBorderColor = this.TopBorderColor = color;
         }
 

@@ -19,14 +19,14 @@ namespace TelroTor.Controls
         }
 
         /// <summary>
-        /// Only drawables found by name get the theme tint; if no drawable is found, the returned
-        /// id is passed on untinted.
+        /// Black artwork, the fallback used when no drawable has the exact name, gets the theme
+        /// tint; a drawable found under its own name is shown untinted.
         /// </summary>
         public void SetImageResource(string imageName)
         {
-            bool found = false;
-            int resId = ResourceManager.getResId(imageName, typeof(Resource.Drawable), out found);
-            if (found)            
+            bool blackImage = false;
+            int resId = ResourceManager.getResId(imageName, typeof(Resource.Drawable), out blackImage);
+            if (blackImage)            
                 SetImageResource(resId);
             else
                 base.SetImageResource(resId);

@@ -183,7 +183,7 @@ namespace TelroTor.Fragments
                     if(control is Spinner)
                     {
                         // With no selection the stored value is kept.
-                        val = (((Spinner)control as Spinner).SelectedItem)?.ToString() ?? prop.GetValue(Data);
+                        val = ((Spinner)control).SelectedItem?.ToString() ?? prop.GetValue(Data);
                     }
                     prop.SetValue(Data, val);
                 }
@@ -281,7 +281,7 @@ namespace TelroTor.Fragments
                     // The dialog width is capped at 500dp, or the screen width when that is
                     // smaller. Height wraps the content.
                     var width = System.Math.Min(ResourceManager.dpToPx(500), ResourceManager.GetScreenSize().WidthPixels);
-                    Dialog.Window.SetLayout((int)width, ViewGroup.LayoutParams.WrapContent);
+                    Dialog.Window.SetLayout(width, ViewGroup.LayoutParams.WrapContent);
                     Dialog.SetCanceledOnTouchOutside(DismissOnTouchOutside);
                 }
             }

@@ -51,7 +51,7 @@ namespace TelroTor.Fragments
         
         public override void SetTitle()
         {
-            // Uses the fixed title and skips the base version, which needs a DataController.
+            // Uses the fixed title and skips the base version, which needs a Screen.
             MainActivity.SetHeader(title);
         }
     }

@@ -221,8 +221,8 @@ namespace TelroTor.Fragments {
                 search_drawable.SetColorFilter(new LightingColorFilter(Color.White,Color.White));
                 // Icon edge is 1.25 times the text size in pixels, e.g. 40px text gives a 50x50
                 // icon.
-                int f = Convert.ToInt32(searchTextView.TextSize * 1.25);
-                search_drawable.SetBounds(0, 0, f, f);
+                int iconSize = Convert.ToInt32(searchTextView.TextSize * 1.25);
+                search_drawable.SetBounds(0, 0, iconSize, iconSize);
                 ssb.SetSpan(new ImageSpan(search_drawable), 1, 2, SpanTypes.ExclusiveExclusive);
                 searchTextView.HintFormatted = ssb;
             }

@@ -113,8 +113,8 @@ namespace TelroTor.Fragments {
             // The first tab gets no close button, so at least one tab always remains open.
             if (TabPages.Count > 1) {
                 ImageView iv = new ImageView(MainActivity);
-                int cloneSize = ResourceManager.dpToPx(17);
-                LinearLayout.LayoutParams ivlp = new LinearLayout.LayoutParams(cloneSize, cloneSize);
+                int closeSize = ResourceManager.dpToPx(17);
+                LinearLayout.LayoutParams ivlp = new LinearLayout.LayoutParams(closeSize, closeSize);
                 ivlp.Gravity = GravityFlags.CenterVertical;
                 ivlp.LeftMargin= ResourceManager.dpToPx(3);
                 iv.LayoutParameters = ivlp;
@@ -151,7 +151,7 @@ namespace TelroTor.Fragments {
             tabpage.Tab = ll;
 
             Views.TabViewController tabViewController = Activator.CreateInstance(ContentType) as Views.TabViewController;
-            tabViewController.MultiTabFragmet = this;
+            tabViewController.MultiTabFragment = this;
             tabViewController.InflateView(tabContent);
             DetectTouchAndDismissKeyboard(tabViewController.View);
 

@@ -5,7 +5,7 @@ using TelroTor.Instruments;
 namespace TelroTor.Fragments
 {
     /// <summary>
-    /// Adds only a settable StartupDir to FileBrowserFragment. Nothing here reads it.
+    /// Adds the StartupDir that RemoteFileBrowserDataController reads to FileBrowserFragment.
     /// </summary>
     public class RemoteFileBrowserFragment : FileBrowserFragment
     {

@@ -54,11 +54,11 @@ namespace TelroTor.Fragments {
             // Labels share one width: the widest header plus room for "MM", measured with a
             // default TextView's font.
             int labelWidth = Convert.ToInt32(CallingFragment.DataController.Table.Columns.Max(a => p.MeasureText(a.Header + "MM")));
-            foreach (var cell in CallingFragment.DataController.Table.Columns) {
+            foreach (var column in CallingFragment.DataController.Table.Columns) {
                 // Columns whose names start with QDGUDP or whose Hide is "S" are skipped.
-                if (cell.Name.StartsWith("QDGUDP") || cell.Hide == "S")
+                if (column.Name.StartsWith("QDGUDP") || column.Hide == "S")
                     continue;
-                string cellText = string.Format("{0}", data[cell.Name] ?? string.Empty);
+                string cellText = string.Format("{0}", data[column.Name] ?? string.Empty);
                 int cellWidth = Convert.ToInt32(p.MeasureText(cellText));
                 LinearLayout cellLayout = new LinearLayout(MainActivity);
                 LinearLayout.LayoutParams lpSub = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
@@ -76,7 +76,7 @@ namespace TelroTor.Fragments {
                 LinearLayout.LayoutParams lpLabel = new LinearLayout.LayoutParams(labelWidth, ViewGroup.LayoutParams.WrapContent);
                 lpLabel.RightMargin = ResourceManager.dpToPx(5);
                 txtvLabel.LayoutParameters = lpLabel;
-                txtvLabel.Text = cell.Header;
+                txtvLabel.Text = column.Header;
                 cellLayout.AddView(txtvLabel);
                 TextView txtvCell = new TextView(MainActivity);
                 txtvCell.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
@@ -86,7 +86,7 @@ namespace TelroTor.Fragments {
                 Controls.BorderDrawable bd = new Controls.BorderDrawable();
                 bd.SetBottomBorder(ResourceManager.dpToPx(2), Color.LightGray);
                 // Before API 16 only SetBackgroundDrawable exists.
-                if ((int)Android.OS.Build.VERSION.SdkInt < 16) {
+                if (Android.OS.Build.VERSION.SdkInt < Android.OS.BuildVersionCodes.JellyBean) {
                     cellLayout.SetBackgroundDrawable(bd);
                 } else {
                     cellLayout.Background = bd;

@@ -87,8 +87,8 @@ namespace TelroTor.Views
         {
             try
             {
-                MultiTabFragmet.DataController.Response = Response;
-                MultiTabFragmet.ShowNextScreen(false);
+                MultiTabFragment.DataController.Response = Response;
+                MultiTabFragment.ShowNextScreen(false);
             }
             catch (Exception ex)
             {
@@ -118,9 +118,9 @@ namespace TelroTor.Views
 
                 // The cast returns null for any other controller type, and the call below then
                 // throws into the catch.
-                var queryController = MultiTabFragmet.DataController as TelroTor.Controllers.QueryDataController;
+                var queryController = MultiTabFragment.DataController as TelroTor.Controllers.QueryDataController;
 
-                Action<BridgeResponse> q = delegate (BridgeResponse bridgeResponse)
+                Action<BridgeResponse> onResponse = delegate (BridgeResponse bridgeResponse)
                 {
                     // Assigned before the null check, so a failed request clears the stored
                     // response.
@@ -139,7 +139,7 @@ namespace TelroTor.Views
                     }
                 };
 
-                queryController.ExecuteQuery(newQuery, q);
+                queryController.ExecuteQuery(newQuery, onResponse);
             }
             catch (Exception ex)
             {
@@ -164,7 +164,7 @@ namespace TelroTor.Views
         {
             try
             {
-                MultiTabFragmet.MainActivity.PopBackStack();
+                MultiTabFragment.MainActivity.PopBackStack();
             }
             catch (Exception ex)
             {
@@ -179,15 +179,15 @@ namespace TelroTor.Views
             this.runBar.SetBackgroundColor(TelroTorApplication.CurrentApplication.TintColor);
             this.resultBar.SetBackgroundColor(TelroTorApplication.CurrentApplication.TintColor);
 
-            buttonRun.ApplyTheme(MultiTabFragmet.MainActivity);
-            buttonBack.ApplyTheme(MultiTabFragmet.MainActivity);
-            buttonClear.ApplyTheme(MultiTabFragmet.MainActivity);
-            buttonTable.ApplyTheme(MultiTabFragmet.MainActivity);
+            buttonRun.ApplyTheme(MultiTabFragment.MainActivity);
+            buttonBack.ApplyTheme(MultiTabFragment.MainActivity);
+            buttonClear.ApplyTheme(MultiTabFragment.MainActivity);
+            buttonTable.ApplyTheme(MultiTabFragment.MainActivity);
 
             // Uses the platform holo checkbox drawable looked up by name, then tints it white so
             // it shows against the tint-coloured bars.
-            var drawableCheckBoxId = MultiTabFragmet.Resources.GetIdentifier("btn_check_holo_light", "drawable", "android");
-            var drawableCheckBox = MultiTabFragmet.Resources.GetDrawable(drawableCheckBoxId);
+            var drawableCheckBoxId = MultiTabFragment.Resources.GetIdentifier("btn_check_holo_light", "drawable", "android");
+            var drawableCheckBox = MultiTabFragment.Resources.GetDrawable(drawableCheckBoxId);
             drawableCheckBox.SetColorFilter(Color.White, PorterDuff.Mode.SrcAtop);
             nonquery.SetButtonDrawable(drawableCheckBox);
         }

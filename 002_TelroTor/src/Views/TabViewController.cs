@@ -29,7 +29,7 @@ namespace TelroTor.Views
         {
         }
 
-        public MultiTabFragment MultiTabFragmet { get; set; }
+        public MultiTabFragment MultiTabFragment { get; set; }
 
         public int ViewId { get; set; }
 
@@ -47,7 +47,7 @@ namespace TelroTor.Views
             // run again.
             if (view == null)
             {
-                var layoutInflater = MultiTabFragmet.MainActivity.GetSystemService("layout_inflater") as LayoutInflater;
+                var layoutInflater = MultiTabFragment.MainActivity.GetSystemService(Android.Content.Context.LayoutInflaterService) as LayoutInflater;
                 this.view = layoutInflater.Inflate(this.ViewId, viewgroup, false);
                 // Child views are found before the theme is applied, because ApplyTheme in
                 // subclasses uses the fields that FindChildViews fills.
