@@ -10,8 +10,7 @@ namespace TelroTor.Generic
 	public class PopupAddEditDelete : PopupMenu
 	{
 		/// <summary>
-		/// Each action passes null to the data controller, leaving it to act on its own current
-		/// selection.
+		/// Each action passes null for the toolbar button, which add, edit and delete do not use.
 		/// </summary>
 		public PopupAddEditDelete (BaseFragment fragment) : base(fragment)
 		{

@@ -15,11 +15,11 @@ namespace TelroTor.Generic
     /// </summary>
     public class PopupMenu : Popup
     {
-        private List<PopupItem> popupMenus;
+        private List<PopupItem> popupItems;
 
         public PopupMenu(BaseFragment fragment) : base(fragment)
         {
-            popupMenus = new List<PopupItem>();
+            popupItems = new List<PopupItem>();
         }
 
         /// <summary>
@@ -27,7 +27,7 @@ namespace TelroTor.Generic
         /// </summary>
         public void Add(string menu, string image ,Action<PopupItem> callback)
         {
-            popupMenus.Add(new PopupItem() { Menu = menu, Image = image, CallBack = callback });
+            popupItems.Add(new PopupItem() { Menu = menu, Image = image, CallBack = callback });
         }
 
         public override View GetView()
@@ -40,14 +40,14 @@ namespace TelroTor.Generic
             var p = ResourceManager.dpToPx(5);
             popupLayout.SetPadding(p, p, p, p);
             popupLayout.LayoutParameters = popupParams;
-            popupMenus.ForEach(popupItem =>
+            popupItems.ForEach(popupItem =>
             {
-                popupLayout.AddView(CreatPoupMenu(popupItem));
+                popupLayout.AddView(CreatePopupMenuItem(popupItem));
             });
             return popupLayout;
         }
 
-        private LinearLayout CreatPoupMenu(PopupItem popupItem)
+        private LinearLayout CreatePopupMenuItem(PopupItem popupItem)
         {
             LinearLayout menuLayout = new LinearLayout(Fragment.MainActivity);
             LinearLayout.LayoutParams divParams = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.WrapContent, ResourceManager.dpToPx(30));

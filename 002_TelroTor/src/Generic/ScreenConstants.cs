@@ -27,7 +27,7 @@ namespace TelroTor.Generic
         public const string SCREEN_VISUALSTUDIO_HOME_ID = "SCREEN_VISUALSTUDIO_HOME";
         public const string SCREEN_POSTGRESQL_HOME_ID = "SCREEN_POSTGRESQL_HOME";
         public const string SCREEN_DB2_SERVER_ID = "SCREEN_DB2_SERVER";
-        public const string SCREEN_WINOWS_SERVER_ID = "SCREEN_WINOWS_SERVER";
+        public const string SCREEN_WINDOWS_SERVER_ID = "SCREEN_WINOWS_SERVER";
         public const string SCREEN_TFS_SERVER_ID = "SCREEN_TFS_SERVER";
         public const string SCREEN_MYSQL_HOME_ID = "SCREEN_MYSQL_HOME_ID";
         public const string SCREEN_INQUERY_GENERAL_ID = "SCREEN_INQUERY_GENERAL";
@@ -38,7 +38,7 @@ namespace TelroTor.Generic
         public const string SCREEN_FILE_BROWSER_ID = "SCREEN_FILE_BROWSER";
         public const string SCREEN_REMOTE_FILE_BROWSER_ID = "SCREEN_REMOTE_FILE_BROWSER";
         public const string SCREEN_STORE_ID = "SCREEN_STORE";
-        public const string SCREEN_STORE_PORDUCTS_ID = "SCREEN_STORE_PRODUCTS";
+        public const string SCREEN_STORE_PRODUCTS_ID = "SCREEN_STORE_PRODUCTS";
         public const string SCREEN_STORE_YEARLY_ID = "SCREEN_STORE_YEARLY";
         public const string SCREEN_STORE_QTLY_ID = "SCREEN_STORE_QTLY";
         /// <summary>

@@ -15,7 +15,7 @@ namespace TelroTor.Instruments
         /// <summary>
         /// Entries whose name contains either of these, ignoring case, are hidden from listings.
         /// </summary>
-        private static string[] reservedFiles = new[] { "WindowsProg.db", "override" };
+        private static string[] reservedFiles = new[] { Repository.dbName, "override" };
         #endregion
 
         #region Public Methods
@@ -59,15 +59,13 @@ namespace TelroTor.Instruments
         {
             get
             {
-                var returnValue = new Model.FileInfo()
+                return new Model.FileInfo()
                 {
                     Name = "Documents",
                     Parent = null,
                     FullName = Environment.GetFolderPath(Environment.SpecialFolder.Personal),
                     IsDirectory = true
                 };
-
-                return returnValue;
             }
         }
 
@@ -188,7 +186,7 @@ namespace TelroTor.Instruments
         /// Always overwrites the same file under temp, so each attachment replaces the previous
         /// one.
         /// </summary>
-        public static string WriteAtacchmentFile(string content, string fileName = "attachment.csv")
+        public static string WriteAttachmentFile(string content, string fileName = "attachment.csv")
         {
             var directory = FileManager.CreateDirectoryAtRoot("temp", true);
             directory.IsDirectory = false;

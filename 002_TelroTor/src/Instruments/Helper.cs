@@ -25,7 +25,7 @@ namespace TelroTor.Instruments
         /// </summary>
         public static void ApplyTheme(this Button button, Android.Content.Context context)
         {
-            ((Android.Graphics.Drawables.GradientDrawable)button.Background).SetColorFilter(new LightingColorFilter((int)Android.Graphics.Color.White, (int)TelroTorApplication.CurrentApplication.TintColor));
+            ((Android.Graphics.Drawables.GradientDrawable)button.Background).SetColorFilter(new LightingColorFilter(Android.Graphics.Color.White, TelroTorApplication.CurrentApplication.TintColor));
         }
     }
 

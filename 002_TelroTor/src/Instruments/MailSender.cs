@@ -33,7 +33,7 @@ namespace TelroTor.Instruments
 
             if (!string.IsNullOrWhiteSpace(attachment))
             {
-                var file = new Java.IO.File(FileManager.WriteAtacchmentFile(attachment, fileName ?? "attachment.csv"));
+                var file = new Java.IO.File(FileManager.WriteAttachmentFile(attachment, fileName ?? "attachment.csv"));
                 // Readable by all and granted per handler because the receiving app opens the file
                 // through the FileProvider uri.
                 file.SetReadable(true, false);

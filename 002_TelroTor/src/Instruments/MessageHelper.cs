@@ -66,7 +66,7 @@ namespace TelroTor.Instruments
         /// Joins the messages of the whole inner exception chain, one per line, with stack traces
         /// when requested.
         /// </summary>
-        public static string ExceptionMessage(this Exception ex, bool stocktrace = false)
+        public static string ExceptionMessage(this Exception ex, bool stackTrace = false)
         {
             var messages = new StringBuilder();
             for (Exception exception = ex; exception != null; exception = exception.InnerException)
@@ -77,7 +77,7 @@ namespace TelroTor.Instruments
                 }
                 messages.Append(exception.Message);
 
-                if (stocktrace)
+                if (stackTrace)
                 {
                     messages.AppendLine(exception.StackTrace);
                 }
@@ -131,13 +131,13 @@ namespace TelroTor.Instruments
 
             // ShowMessage uses the negative button only, so the positive one is tinted just when
             // bothButtons is set.
-            var btn1 = dialog.GetButton((int)DialogButtonType.Negative);
-            btn1?.SetTextColor(TelroTorApplication.CurrentApplication.TintColor);
+            var negativeButton = dialog.GetButton((int)DialogButtonType.Negative);
+            negativeButton?.SetTextColor(TelroTorApplication.CurrentApplication.TintColor);
 
             if (bothButtons)
             {
-                var btn2 = dialog.GetButton((int)DialogButtonType.Positive);
-                btn2?.SetTextColor(TelroTorApplication.CurrentApplication.TintColor);
+                var positiveButton = dialog.GetButton((int)DialogButtonType.Positive);
+                positiveButton?.SetTextColor(TelroTorApplication.CurrentApplication.TintColor);
             }
         }
         #endregion

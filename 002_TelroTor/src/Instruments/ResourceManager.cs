@@ -77,12 +77,12 @@ namespace TelroTor.Instruments
 
 		public static void hideSoftKeyboard(Activity activity)
 		{
-			InputMethodManager inputMethodManager = ((InputMethodManager)activity.GetSystemService("input_method"));
+			InputMethodManager inputMethodManager = ((InputMethodManager)activity.GetSystemService(Android.Content.Context.InputMethodService));
 			// With no focused view, a fresh unattached View is used; its WindowToken is null, so
 			// nothing is hidden in that case.
 			View view = activity.CurrentFocus ?? new View(activity);
 
-			inputMethodManager.HideSoftInputFromWindow(view.WindowToken, 0);
+			inputMethodManager.HideSoftInputFromWindow(view.WindowToken, HideSoftInputFlags.None);
 		}
 
 		public static bool IsTablet()

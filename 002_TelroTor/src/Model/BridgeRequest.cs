@@ -27,15 +27,15 @@ namespace TelroTor.Model
         /// Both the caller and the handler are kept so the response can be routed back to the
         /// object that asked.
         /// </summary>
-        public void SetResponseHandler(Interfaces.IBridgeCaller ddelegate, Action<BridgeResponse> bridgeResponseHandler)
+        public void SetResponseHandler(Interfaces.IBridgeCaller caller, Action<BridgeResponse> bridgeResponseHandler)
         {
-            Delegate = ddelegate;
+            Delegate = caller;
             BridgeResponseHandler = bridgeResponseHandler;
         }
 
         public static BridgeRequest SingleBridgeRequest(string bridgeType, string bridgeMethod, List<object> parameters, bool synchronous = false)
         {
-            BridgeRequest bridgeRequest = new BridgeRequest
+            return new BridgeRequest
             {
                 RequestType = RequestType.Single,
                 BridgeType = bridgeType,
@@ -43,12 +43,11 @@ namespace TelroTor.Model
                 MethodParameters = parameters,
                 Synchronous = synchronous,
             };
-            return bridgeRequest;
         }
 
         public static BridgeRequest MatrixBridgeRequest(string bridgeType, string bridgeMethod, List<object> parameters, Dictionary<string, object> requestProperties, bool synchronous = false)
         {
-            BridgeRequest bridgeRequest = new BridgeRequest
+            return new BridgeRequest
             {
                 RequestType = RequestType.Matrix,
                 BridgeType = bridgeType,
@@ -57,7 +56,6 @@ namespace TelroTor.Model
                 RequestProperties = requestProperties,
                 Synchronous = synchronous,
             };
-            return bridgeRequest;
         }
 
         /// <summary>
@@ -66,13 +64,13 @@ namespace TelroTor.Model
         /// </summary>
         public static BridgeRequest RequestForAppToken(string bridgeType, string bridgeMethod, Server server)
         {
-            var decryptedPassword = Encryption.FromBase64(server.Password);
+            var plainPassword = Encryption.FromBase64(server.Password);
             List<object> parameters = new List<object>
             {
                 server.ServerName,
                 server.Port,
                 server.User,
-                Encryption.Encrypt(decryptedPassword, BridgeCaller.Token),
+                Encryption.Encrypt(plainPassword, BridgeCaller.Token),
                 BridgeCaller.Token
             };
 
@@ -85,14 +83,14 @@ namespace TelroTor.Model
         /// </summary>
         public static BridgeRequest RequestForMySqlAppToken(string bridgeType, string bridgeMethod, Server server)
         {
-            var decryptedPassword = Encryption.FromBase64(server.Password);
+            var plainPassword = Encryption.FromBase64(server.Password);
             List<object> parameters = new List<object>
             {
                 server.ServerName,
                 server.Port,
                 server.User,
                 server.Database == null ? String.Empty : server.Database,
-                Encryption.Encrypt(decryptedPassword, BridgeCaller.Token),
+                Encryption.Encrypt(plainPassword, BridgeCaller.Token),
                 BridgeCaller.Token
             };
 
@@ -104,12 +102,12 @@ namespace TelroTor.Model
         /// </summary>
         public static BridgeRequest RequestForWindowsAppToken(string bridgeType, string bridgeMethod, Server server)
         {
-            var decryptedPassword = Encryption.FromBase64(server.Password);
+            var plainPassword = Encryption.FromBase64(server.Password);
             List<object> parameters = new List<object>
             {
                 server.ServerName,
                 server.User,
-                Encryption.Encrypt(decryptedPassword, BridgeCaller.Token),
+                Encryption.Encrypt(plainPassword, BridgeCaller.Token),
                 server.Domain,
                 BridgeCaller.Token
             };
@@ -123,32 +121,32 @@ namespace TelroTor.Model
         /// </summary>
         public static BridgeRequest RequestForAccessAppToken(string bridgeType, string bridgeMethod, Server server)
         {
-            var db = server.Password;
-            if (String.IsNullOrWhiteSpace(db))
+            var password = server.Password;
+            if (String.IsNullOrWhiteSpace(password))
             {
-                db = String.Empty;
+                password = String.Empty;
             }
             else
             {
-                db = Encryption.Encrypt(Encryption.FromBase64(db), BridgeCaller.Token);
+                password = Encryption.Encrypt(Encryption.FromBase64(password), BridgeCaller.Token);
             }
 
-            string dc = server.Database;
-            if (String.IsNullOrWhiteSpace(dc))
+            string databasePassword = server.Database;
+            if (String.IsNullOrWhiteSpace(databasePassword))
             {
-                dc = String.Empty;
+                databasePassword = String.Empty;
             }
             else
             {
-                dc = Encryption.Encrypt(Encryption.FromBase64(dc), BridgeCaller.Token);
+                databasePassword = Encryption.Encrypt(Encryption.FromBase64(databasePassword), BridgeCaller.Token);
             }
 
             List<object> parameters = new List<object>
             {
                 server.ServerName,
                 server.User,
-                db,
-                dc,
+                password,
+                databasePassword,
                 BridgeCaller.Token
             };
 
@@ -160,14 +158,14 @@ namespace TelroTor.Model
         /// </summary>
         public static BridgeRequest RequestForDB2AppToken(string bridgeType, string bridgeMethod, Server server)
         {
-            var decryptedPassword = Encryption.FromBase64(server.Password);
+            var plainPassword = Encryption.FromBase64(server.Password);
             List<object> parameters = new List<object>
             {
                 server.ServerName,
                 server.Port,
                 server.Database,
                 server.User,
-                Encryption.Encrypt(decryptedPassword, BridgeCaller.Token),
+                Encryption.Encrypt(plainPassword, BridgeCaller.Token),
                 BridgeCaller.Token
             };
 
@@ -179,12 +177,12 @@ namespace TelroTor.Model
         /// </summary>
         public static BridgeRequest RequestForSqlServerAppToken(string bridgeType, string bridgeMethod, Server server)
         {
-            var decryptedPassword = Encryption.FromBase64(server.Password);
+            var plainPassword = Encryption.FromBase64(server.Password);
             List<object> parameters = new List<object>
             {
                 server.ServerName,
                 server.User,
-                Encryption.Encrypt(decryptedPassword, BridgeCaller.Token),
+                Encryption.Encrypt(plainPassword, BridgeCaller.Token),
                 server.WinAuth ? "S" : "N",
                 BridgeCaller.Token
             };
@@ -194,12 +192,12 @@ namespace TelroTor.Model
 
         public static BridgeRequest RequestForTFSAppToken(string bridgeType, string bridgeMethod, Server server)
         {
-            var decryptedPassword = Encryption.FromBase64(server.Password);
+            var plainPassword = Encryption.FromBase64(server.Password);
             List<object> parameters = new List<object>
             {
                 server.ServerName,
                 server.User,
-                Encryption.Encrypt(decryptedPassword, BridgeCaller.Token),
+                Encryption.Encrypt(plainPassword, BridgeCaller.Token),
                 BridgeCaller.Token
             };
 
@@ -211,12 +209,12 @@ namespace TelroTor.Model
         /// </summary>
         public static BridgeRequest RequestForOracleAppToken(string bridgeType, string bridgeMethod, Server server)
         {
-            var decryptedPassword = Encryption.FromBase64(server.Password);
+            var plainPassword = Encryption.FromBase64(server.Password);
             List<object> parameters = new List<object>
             {
                 server.ServerName,
                 server.User,
-                Encryption.Encrypt(decryptedPassword, BridgeCaller.Token),
+                Encryption.Encrypt(plainPassword, BridgeCaller.Token),
                 server.WinAuth ? "S" : "N",
                 BridgeCaller.Token
             };

@@ -84,8 +84,8 @@ namespace TelroTor.Model
                 // Example: at 1080px wide with 300px tiles, this gives 3 columns.
                 columns = screenWidth / requiredWidth;
             }
-            var itemWidth = padding + (margin * (columns - 1));
-            screenWidth -= itemWidth;
+            var gapsWidth = padding + (margin * (columns - 1));
+            screenWidth -= gapsWidth;
             if (requiredWidth > screenWidth)
             {
                 requiredWidth = screenWidth;
@@ -101,13 +101,11 @@ namespace TelroTor.Model
                     {
                         columns -= 1;
                         screenWidth = metrics.WidthPixels;
-                        itemWidth = padding + (margin * (columns - 1));
-                        screenWidth -= itemWidth;
+                        gapsWidth = padding + (margin * (columns - 1));
+                        screenWidth -= gapsWidth;
                     }
                 }
             }
-            var remainder = screenWidth % (requiredWidth * columns);
-            var addSpace = remainder / columns;
             var rowHeight = ResourceManager.dpToPx(50) + margin;
             var itemscreen = (metrics.HeightPixels / rowHeight) * columns;
             return itemscreen + 2;
@@ -119,9 +117,8 @@ namespace TelroTor.Model
         public static int GetDefaultRows()
         {
             DisplayMetrics metrics = ResourceManager.GetScreenSize();
-            var padding = ResourceManager.dpToPx(30);
-            var itemscreen = metrics.HeightPixels / padding;
-            return itemscreen;
+            var rowHeight = ResourceManager.dpToPx(30);
+            return metrics.HeightPixels / rowHeight;
         }
     }
 }

@@ -32,8 +32,7 @@ namespace TelroTor.Model
 
                 if (!connection.Table<Preferences>().Any())
                 {
-                    var preferences = Preferences.DefaultPreferences();
-                    connection.Insert(preferences);
+                    connection.Insert(Preferences.DefaultPreferences());
                 }
 
                 // Always returns the first row; further rows are never read.
@@ -46,9 +45,7 @@ namespace TelroTor.Model
             get
             {
                 var path = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                var filename = Path.Combine(path, dbName);
-
-                return filename;
+                return Path.Combine(path, dbName);
             }
         }
 
