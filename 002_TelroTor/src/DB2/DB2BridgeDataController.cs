@@ -11,28 +11,28 @@ namespace TelroTor.DB2
     {
         public override void scriptTouched()
         {
-            // Without a selected row there is no schema to script, so nothing is sent.
+            // Without a selected row there is no object to script, so nothing is sent.
             if (!isRowSelected())
             {
                 return;
             }
 
             var screen = Fragment.Screen as DB2BridgeScreenData;
-            var spname = screen.BridgeEntity;
+            var bridgeEntity = screen.BridgeEntity;
             var row = GetRowData(Fragment.SelectedRow);
-            // The object's schema is read from the first key field of the selected row. The cast
+            // The object's name is read from the first key field of the selected row. The cast
             // to Row throws on other row types.
-            var spschema = (row as Row).GetColumnValue(screen.KeyFields.First(), Table.Columns)?.ToString();
+            var objectName = (row as Row).GetColumnValue(screen.KeyFields.First(), Table.Columns)?.ToString();
             // Unlike the query controller, this stays null when no schema screen value is found.
             var selectedSchema = GetColumnValueInScreen("SCREEN_DB2_SCREEN_DB2_SCHEMA", "SCHEMANAME", Fragment.Parent) as string;
 
-            // The order is fixed by the bridge method: object schema, selected schema, object
-            // name.
+            // The order is fixed by the bridge method: object name, selected schema, object
+            // kind.
             var parameters = new List<object>
             {
-                spschema,
+                objectName,
                 selectedSchema,
-                spname
+                bridgeEntity
             };
 
             var options = new Dictionary<string, object>

@@ -45,7 +45,7 @@ namespace TelroTor.DB2
         {
             get
             {
-                // Every width is derived from the longest value in the current rows plus one, e.g.
+                // Every width but Port's is derived from the longest value in the current rows plus one, e.g.
                 // names of length 7 and 12 give 13. A null Name, ServerName, Database or User in
                 // any row throws here.
                 var servers = Rows.Cast<Server>().ToList();

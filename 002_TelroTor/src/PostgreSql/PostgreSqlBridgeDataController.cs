@@ -50,7 +50,7 @@ namespace TelroTor.PostgreSql
                 { "PageSize", -1 }
             };
 
-            Action<BridgeResponse> q = delegate (BridgeResponse bridgeResponse) {
+            Action<BridgeResponse> handler = delegate (BridgeResponse bridgeResponse) {
 
                 if(bridgeResponse?.MatrixResponse?.Success == true)
                 {
@@ -64,7 +64,7 @@ namespace TelroTor.PostgreSql
             };
 
             var bridgeRequest = TelroTor.Model.BridgeRequest.AppMatrixBridgeRequest("MakeProg.Bridge.PostgreSql.Database, MakeProg.Bridge.PostgreSql", "Script", parameters, properties, false);
-            bridgeRequest.SetResponseHandler(Fragment, q);
+            bridgeRequest.SetResponseHandler(Fragment, handler);
             BridgeCaller.Invoke(bridgeRequest);
         }
         #endregion

@@ -231,8 +231,8 @@ namespace TelroTor.PostgreSql
 				screen.AlternateRowView = typeof(MetroAdapter);
 			}
 
-			// Sequences is a leaf. There is no ChildScreen and Disclosure is left at the default
-			// from PostgreSqlBridgeScreenData.
+			// Sequences is a leaf. There is no ChildScreen and Disclosure is left at its default,
+			// false.
 			if (screenId == "SCREEN_POSTGRESQL_SCHEMA_SEQUENCE") {
 				screen.Title = "Sequences";
 				screen.DataController = typeof(PostgreSqlBridgeDataController);
