@@ -19,11 +19,9 @@ namespace TelroTor.Access {
 		// script class
 		public const string ACCESS_CLASS_SCRIPT = "BrideDex.Bridge.Access.Script, BrideDex.Bridge.Access";
 		// methods
+		// Each method name is paired with a class constant on a screen; the same name, such as
+		// "Columns", is sent to both the table, query and relation classes.
 		public const string ACCESS_METHOD_TABLES = "Tables";
-		/// <summary>
-		/// Each method name is paired with a class constant on a screen; the same name, such as
-		/// "Columns", is sent to both the table, query and relation classes.
-		/// </summary>
 		public const string ACCESS_METHOD_QUERIES = "Queries";
 		public const string ACCESS_METHOD_FORMS = "Forms";
 		public const string ACCESS_METHOD_REPORTS = "Reports";
@@ -33,11 +31,7 @@ namespace TelroTor.Access {
 		public const string ACCESS_METHOD_COLUMNS = "Columns";
 		public const string ACCESS_METHOD_BROWSE = "Browse";
 		public const string ACCESS_METHOD_INDEXES = "Indexes";
-		/// <summary>
-		/// The constant name is spelled "INDEXE" but the value sent is "IndexColumns"; only the
-		/// value reaches the bridge.
-		/// </summary>
-		public const string ACCESS_METHOD_INDEXE_COLUMNS = "IndexColumns";
+		public const string ACCESS_METHOD_INDEX_COLUMNS = "IndexColumns";
 		public const string ACCESS_METHOD_SCRIPT = "Script";
 		public const string ACCESS_METHOD_EXECUTE = "Execute";
 	}

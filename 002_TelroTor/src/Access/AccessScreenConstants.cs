@@ -22,6 +22,6 @@ namespace TelroTor.Access {
 		/// <summary>
 		/// The "COUMN" spelling is part of the id value and is matched as is.
 		/// </summary>
-		public const string SCREEN_ACCESS_INDEX_COUMN_ID = "SCREEN_ACCESS_INDEX_COUMN";
+		public const string SCREEN_ACCESS_INDEX_COLUMN_ID = "SCREEN_ACCESS_INDEX_COUMN";
 	}
 }

@@ -141,7 +141,7 @@ namespace TelroTor.Access {
 				screen.Title = "Indexes";
 				// Uses the misspelled id "COUMN" on purpose; it must match the constant and the
 				// branch below exactly.
-				screen.ChildScreen = AccessScreenConstants.SCREEN_ACCESS_INDEX_COUMN_ID;
+				screen.ChildScreen = AccessScreenConstants.SCREEN_ACCESS_INDEX_COLUMN_ID;
 				screen.Buttons = new MP_Button[] {
 					MP_Button.MP_SearchButton,
 					MP_Button.MP_DetailButton,
@@ -166,7 +166,7 @@ namespace TelroTor.Access {
 				screen.Disclosure = true;
 			}
 
-			if ( screenId == AccessScreenConstants.SCREEN_ACCESS_INDEX_COUMN_ID ) {
+			if ( screenId == AccessScreenConstants.SCREEN_ACCESS_INDEX_COLUMN_ID ) {
 				screen.Title = "Columns";
 				screen.Buttons = new MP_Button[] {
 					MP_Button.MP_SearchButton,
@@ -180,7 +180,7 @@ namespace TelroTor.Access {
 				screen.DataController = typeof( AccessBridgeDataController );
 				screen.RowView = typeof( ListAdapter );
 				screen.BridgeType = AccessBridgeConstants.ACCESS_CLASS_TABLE;
-				screen.BridgeMethod = AccessBridgeConstants.ACCESS_METHOD_INDEXE_COLUMNS;
+				screen.BridgeMethod = AccessBridgeConstants.ACCESS_METHOD_INDEX_COLUMNS;
 				screen.BridgeParameters.Add( "Table", AccessScreenConstants.SCREEN_ACCESS_TABLE_ID );
 				// Parameters are kept in insertion order, so Table is sent before Index.
 				screen.BridgeParameters.Add( "Index", AccessScreenConstants.SCREEN_ACCESS_TABLE_INDEX_ID );

@@ -42,11 +42,11 @@ namespace TelroTor.MySql
         public const string MYSQL_METHOD_CONSTRAINT_COLUMNS = "ConstraintColumns";
         public const string MYSQL_METHOD_INDEX_COLUMNS = "IndexColumns";
 
+        public const string MYSQL_METHOD_VIEWS = "Views";
         /// <summary>
         /// This holds the same string as MYSQL_METHOD_TABLE_COLUMNS. The pair stays correct only
         /// when it is sent with MYSQL_CLASS_VIEW.
         /// </summary>
-        public const string MYSQL_METHOD_VIEWS = "Views";
         public const string MYSQL_METHOD_VIEW_COLUMNS = "Columns";
 
         public const string MYSQL_METHOD_PROCEDURES = "Procedures";

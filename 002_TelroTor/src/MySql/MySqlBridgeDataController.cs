@@ -28,26 +28,25 @@ namespace TelroTor.MySql
 
             var requestParams = new List<object>() { name, schema, type };
 
-            var addedParams = new Dictionary<string, object>();
-            addedParams.Add("PageSize", -1);
-            var expansions = addedParams;
+            var requestProperties = new Dictionary<string, object>();
+            requestProperties.Add("PageSize", -1);
 
 
 
             Action<BridgeResponse> handler = delegate (BridgeResponse bridgeResponse) {
                 if (bridgeResponse?.MatrixResponse?.Success ?? false)
                 {
-                    var schemaColumnName = $"CREATE {type}";
+                    var scriptColumnName = $"CREATE {type}";
 
                     var objectTable = bridgeResponse.MatrixResponse.Tables.First();
                     var row = objectTable.Rows.First();
 
-                    ExtraData = row.GetColumnValue(schemaColumnName, objectTable.Columns);
+                    ExtraData = row.GetColumnValue(scriptColumnName, objectTable.Columns);
                     GridFragment.ShowQueryStudio();
                 }
             };
 
-            var request = BridgeRequest.AppMatrixBridgeRequest("BrideDex.Bridge.MySql.Database, BrideDex.Bridge.MySql", "Script", requestParams, expansions);
+            var request = BridgeRequest.AppMatrixBridgeRequest("BrideDex.Bridge.MySql.Database, BrideDex.Bridge.MySql", "Script", requestParams, requestProperties);
             request.SetResponseHandler(Fragment, handler);
             BridgeCaller.Invoke(request);
 

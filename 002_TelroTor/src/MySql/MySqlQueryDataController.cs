@@ -15,14 +15,13 @@ namespace TelroTor.MySql
             var requestParams = new List<object>();
             var schema = GetColumnValueInScreen("SCREEN_MYSQL_DATABASES_ID", "SCHEMA_NAME", Fragment.Parent) ?? string.Empty;
 
-            var addedParams = new Dictionary<string, object>();
-            addedParams.Add("PageSize", -1);
-            var expansions = addedParams;
+            var requestProperties = new Dictionary<string, object>();
+            requestProperties.Add("PageSize", -1);
 
             requestParams.Add(query.QueryText);
             requestParams.Add(query.NonQuery);
             requestParams.Add(schema);
-            var request = BridgeRequest.AppMatrixBridgeRequest("BrideDex.Bridge.MySql.Script, BrideDex.Bridge.MySql", "Execute", requestParams, expansions);
+            var request = BridgeRequest.AppMatrixBridgeRequest("BrideDex.Bridge.MySql.Script, BrideDex.Bridge.MySql", "Execute", requestParams, requestProperties);
             request.SetResponseHandler(Fragment, handler);
             BridgeCaller.Invoke(request);
         }

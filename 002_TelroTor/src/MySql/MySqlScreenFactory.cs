@@ -70,7 +70,6 @@ namespace TelroTor.MySql
                 // Names the column that identifies a row. Child screens look it up in the selected
                 // row under the same name.
                 screenData.KeyFields = new string[] { "USER" };
-                screenData.AlternateRowView = typeof(MetroAdapter);
             }
 
             if (screenId == "SCREEN_MYSQL_DATABASES_ID")
@@ -188,7 +187,6 @@ namespace TelroTor.MySql
                 screenData.Image = "tables";
                 // Tags the kind of object that the script button and similar actions work on.
                 screenData.BridgeEntity = "TABLE";
-                screenData.Image = "tables";
                 screenData.KeyFields = new string[] { "TABLE_NAME" };
                 // SCHEMA_NAME comes from the row selected on the databases screen. That screen's
                 // KeyFields is SCHEMA_NAME, so the names line up.
@@ -620,7 +618,6 @@ namespace TelroTor.MySql
                 dictionary.Add("SPECIFIC_NAME", "SCREEN_MYSQL_PROCEDURE");
                 dictionary.Add("SCHEMA_NAME", "SCREEN_MYSQL_DATABASES_ID");
                 screenData.BridgeParameters = dictionary;
-                screenData.TitleField = "TABLE_NAME";
                 screenData.TitleField = "SPECIFIC_NAME";
                 screenData.Buttons = new MP_Button[] { MP_Button.MP_SearchButton,
                                                         MP_Button.MP_DetailButton,

@@ -49,8 +49,7 @@ namespace TelroTor.MySql
             // existing table.
             if (Parent.DataController.Fragment.LastClickedButton == MP_Button.MP_EditButton)
             {
-                string tableName = DataController.GetColumnValueInScreen("SCREEN_MYSQL_TABLE", "TABLE_NAME", Parent).ToString();
-                Table.Text = tableName;
+                Table.Text = DataController.GetColumnValueInScreen("SCREEN_MYSQL_TABLE", "TABLE_NAME", Parent).ToString();
                 Table.Enabled = false;
                 MainActivity.SetHeader(ResourceManager.GetString(Resource.String.editTable));
             }

@@ -35,11 +35,7 @@ namespace TelroTor.Oracle
         public const string ORACLE_METHOD_SYNONYMS = "Synonyms";
         public const string ORACLE_METHOD_SCRIPT = "Script";
         public const string ORACLE_METHOD_INDEXES = "Indexes";
-        /// <summary>
-        /// The value is "IndexColumns". The constant's name differs from that text, so search by
-        /// value when matching it against the bridge.
-        /// </summary>
-        public const string ORACLE_METHOD_INDEXECOLUMNS = "IndexColumns";
+        public const string ORACLE_METHOD_INDEXCOLUMNS = "IndexColumns";
 
         public const string ORACLE_METHOD_FUNCTIONS = "Functions";
         /// <summary>
@@ -60,12 +56,7 @@ namespace TelroTor.Oracle
         public const string ORACLE_METHOD_CONSTRAINTS = "Constraints";
         public const string ORACLE_METHOD_CONSTRAINTCOLUMNS = "ConstraintColumns";
         public const string ORACLE_METHOD_COLUMNS = "Columns";
-        /// <summary>
-        /// The prefix of this constant's name differs from the other constants here. Callers refer
-        /// to it by this exact identifier, so renaming it breaks them even though its value stays
-        /// "Browse".
-        /// </summary>
-        public const string ORALCE_METHOD_BROWSE = "Browse";
+        public const string ORACLE_METHOD_BROWSE = "Browse";
 
         public const string ORACLE_METHOD_VIEWS = "Views";
 

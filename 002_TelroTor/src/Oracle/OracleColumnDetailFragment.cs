@@ -28,7 +28,7 @@ namespace TelroTor.Oracle
         {
             TableColumn tableColumn = (TableColumn)data;
             List<string> errors = new List<string>();
-            List<Row> tableColumns = (List<Row>) (object) CallingFragment.DataController.Rows;
+            List<Row> tableColumns = (List<Row>)CallingFragment.DataController.Rows;
             
             if (string.IsNullOrWhiteSpace(tableColumn.Name))
             {

@@ -42,8 +42,7 @@ namespace TelroTor.Oracle
         {
             if (Parent.DataController.Fragment.LastClickedButton == MP_Button.MP_EditButton)
             {
-                string tableName = DataController.GetColumnValueInScreen("SCREEN_ORACLE_TABLE", "TABLE_NAME", Parent).ToString();
-                Table.Text = tableName;
+                Table.Text = DataController.GetColumnValueInScreen("SCREEN_ORACLE_TABLE", "TABLE_NAME", Parent).ToString();
                 Table.Enabled = false;
                 MainActivity.SetHeader(ResourceManager.GetString(Resource.String.editTable));
             }
