@@ -85,11 +85,7 @@ namespace TelroTor.SqlServer
 
         public const string SQLSERVER_METHOD_COLUMNS = "GetColumns";
         public const string SQLSERVER_METHOD_KEYS = "GetKeys";
-        /// <summary>
-        /// The constant's name is missing an S, but its value is "GetConstraints". Callers depend
-        /// on the identifier exactly as it is spelled.
-        /// </summary>
-        public const string SQLSERVER_METHOD_CONTRAINTS = "GetConstraints";
+        public const string SQLSERVER_METHOD_CONSTRAINTS = "GetConstraints";
         public const string SQLSERVER_METHOD_TRIGGERS = "GetTriggers";
         public const string SQLSERVER_METHOD_INDEXES = "GetIndexes";
         public const string SQLSERVER_METHOD_STATISTICS = "GetStatistics";

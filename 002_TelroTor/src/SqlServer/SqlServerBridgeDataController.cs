@@ -79,7 +79,7 @@ namespace TelroTor.SqlServer
                     screen.ChildScreen = childname;
                 }
             };
-            SqlServerQueryDataController.ExecuteQuery1(databaseName, script, action, GridFragment);
+            SqlServerQueryDataController.ExecuteSql(databaseName, script, action, GridFragment);
         }
 
         public override void helpTouched(TelroTor.Controls.ImageButton button)
@@ -137,7 +137,7 @@ namespace TelroTor.SqlServer
                     screen.ChildScreen = childname;
                 }
             };
-            SqlServerQueryDataController.ExecuteQuery1(databaseName, script, action, GridFragment);
+            SqlServerQueryDataController.ExecuteSql(databaseName, script, action, GridFragment);
         }
 
         private static string QuoteName(object value)
@@ -156,7 +156,7 @@ namespace TelroTor.SqlServer
             MessageHelper.ConfirmMessage(GridFragment.MainActivity, "Confirmation", action + " the job?", "Ok", "Cancel", () => {
                 String jobName = GetColumnValueInScreen("SCREEN_SQLSERVER_AGENT_JOB_ID", "Job", GridFragment.Parent) as String;
                 List<object> additionalParameters = new List<object> { jobName, action };
-                Action<BridgeResponse> action1 = (BridgeResponse bridgeResponse) => {
+                Action<BridgeResponse> responseHandler = (BridgeResponse bridgeResponse) => {
                     if (bridgeResponse?.SingleResponse?.Success == true)
                     {
                         MessageHelper.ShowMessage(bridgeResponse.SingleResponse.Rows.First() as string, false);
@@ -167,7 +167,7 @@ namespace TelroTor.SqlServer
                     "ChangeJobState", 
                     additionalParameters
                 );
-                bridgeRequest.SetResponseHandler(GridFragment, action1);
+                bridgeRequest.SetResponseHandler(GridFragment, responseHandler);
                 BridgeCaller.Invoke(bridgeRequest);
             });
         }

@@ -24,7 +24,7 @@ namespace TelroTor.SqlServer
 			BridgeCaller.Invoke(bridgeRequest);
 		}
 
-		public static void ExecuteQuery1(string database, string query, Action<BridgeResponse> handler, IBridgeCaller ddelegate)
+		public static void ExecuteSql(string database, string query, Action<BridgeResponse> handler, IBridgeCaller caller)
 		{
 			List<object> parameters = new List<object>();
 			if (string.IsNullOrWhiteSpace(database))
@@ -36,7 +36,7 @@ namespace TelroTor.SqlServer
 			parameters.Add("N");
 			parameters.Add(database);
 			var bridgeRequest = BridgeRequest.AppMatrixBridgeRequest("MakeProg.Bridge.Sql.Script, MakeProg.Bridge.Sql", "Execute", parameters, options);
-			bridgeRequest.SetResponseHandler(ddelegate, handler);
+			bridgeRequest.SetResponseHandler(caller, handler);
 			BridgeCaller.Invoke(bridgeRequest);
 		}
 

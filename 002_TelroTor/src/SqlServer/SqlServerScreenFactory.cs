@@ -11,8 +11,9 @@ namespace TelroTor.SqlServer
         /// Builds a new screen description on every call, so callers can change the result without
         /// affecting later calls. The screen ID picks at most one of the blocks below, because each
         /// block tests a different literal. An ID that matches no block still returns an object: it
-        /// has only ID set and empty BridgeParameters and ScriptParameters. Only the query screens
-        /// read parent, so other IDs accept a null parent.
+        /// has only ID and Application set and empty BridgeParameters and ScriptParameters. Only the
+        /// query screens and the function parameters screen read parent, so other IDs accept a
+        /// null parent.
         /// </summary>
         public static SqlServerBridgeScreenData GetScreen(string screenId, Parent parent)
         {
@@ -42,7 +43,7 @@ namespace TelroTor.SqlServer
                 screenObject.TitleField = "Name";
                 screenObject.Buttons = new[] { MP_Button.MP_QueryButton, MP_Button.MP_HomeButton };
                 // Each entry must equal a screen ID tested below. An ID with no block yields a
-                // screen with nothing but its ID.
+                // screen with nothing but its ID and Application.
                 screenObject.ChildScreens = new[] { "SCREEN_SQLSERVER_DATABASES", "SCREEN_SQLSERVER_SECURITY", "SCREEN_SQLSERVER_SERVER_OBJECTS", "SCREEN_SQLSERVER_MANAGEMENT", "SCREEN_SQLSERVER_AGENT" };
             }
             
@@ -466,7 +467,7 @@ namespace TelroTor.SqlServer
                 screenObject.BridgeParameters.Add("Database", "SCREEN_SQLSERVER_DATABASES");
                 screenObject.BridgeEntity = "Triggers";
                 // Trigger is keyed to this screen's own ID, which is spelled with TRIIGER. This
-                // literal must match the ID in the switch test and in the table menu's
+                // literal must match the ID in the if test and in the table menu's
                 // ChildScreens, or the lookup falls through.
                 screenObject.ScriptParameters.Add("Trigger", "SCREEN_SQLSERVER_TABLE_TRIIGER_ID");
                 screenObject.ScriptParameters.Add("Table", "SCREEN_SQLSERVER_DATABASE_TABLE");

@@ -93,9 +93,7 @@ namespace TelroTor.SqlServer
 		{
 			if (Parent.DataController.Fragment.LastClickedButton == MP_Button.MP_EditButton)
 			{
-                string tableName = DataController.GetColumnValueInScreen("SCREEN_SQLSERVER_DATABASE_TABLE", "Table", Parent).ToString();
-				
-                Table.Text = tableName;
+                Table.Text = DataController.GetColumnValueInScreen("SCREEN_SQLSERVER_DATABASE_TABLE", "Table", Parent).ToString();
 				Table.Enabled = false;
 
 				MainActivity.SetHeader(ResourceManager.GetString(Resource.String.editTable));
@@ -111,8 +109,8 @@ namespace TelroTor.SqlServer
 	    {
 	        base.ApplyTheme(view, refresh);
 
-	        ((View)Table).Background.SetColorFilter(TelroTorApplication.CurrentApplication.TintColor, PorterDuff.Mode.SrcAtop);
-	        ((View)Schema).Background.SetColorFilter(TelroTorApplication.CurrentApplication.TintColor, PorterDuff.Mode.SrcAtop);
+	        Table.Background.SetColorFilter(TelroTorApplication.CurrentApplication.TintColor, PorterDuff.Mode.SrcAtop);
+	        Schema.Background.SetColorFilter(TelroTorApplication.CurrentApplication.TintColor, PorterDuff.Mode.SrcAtop);
 	    }
 
         
@@ -153,8 +151,8 @@ namespace TelroTor.SqlServer
 
         private void InitSchemaSpinner()
         {
-            ArrayAdapter<string> list = new ArrayAdapter<string>(MainActivity, Android.Resource.Layout.SimpleSpinnerItem, Schemas.ToArray());
-            Schema.Adapter = list;
+            ArrayAdapter<string> adapter = new ArrayAdapter<string>(MainActivity, Android.Resource.Layout.SimpleSpinnerItem, Schemas.ToArray());
+            Schema.Adapter = adapter;
 
             if (Parent.DataController.Fragment.LastClickedButton == MP_Button.MP_EditButton)
             {
