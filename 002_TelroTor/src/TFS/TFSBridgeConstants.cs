@@ -27,10 +27,8 @@ namespace TelroTor.TFS
         public const string TFS_METHOD_COLLECTIONS = "Collections";
         public const string TFS_METHOD_PROJECTS = "Projects";
         public const string TFS_METHOD_SOURCECONTROL = "SourceControl";
-        /// <summary>
-        /// Workspace deletion comes in two forms: DeleteWorkSpace removes a whole workspace, and
-        /// DeleteWorkSpaceMapping removes a single mapping.
-        /// </summary>
+        // Workspace deletion comes in two forms: DeleteWorkSpace removes a whole workspace, and
+        // DeleteWorkSpaceMapping removes a single mapping.
         public const string TFS_METHOD_WORKSPACES = "GetWorkSpaces";
         public const string TFS_METHOD_WORKSPACE_MAPPINGS = "GetWorkSpaceMapping";
         public const string TFS_METHOD_WORKSPACE_DELETE = "DeleteWorkSpace";

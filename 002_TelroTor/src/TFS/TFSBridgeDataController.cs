@@ -16,7 +16,7 @@ namespace TelroTor.TFS
         /// once per controller and reused. States and reasons are rebuilt on every call because
         /// they depend on the selected item's type and state.
         /// </summary>
-        private List<string> workitemTypes, validUsers, areas, iterations, states, reasons;
+        private List<string> workitemTypes, assignedToUsers, areas, iterations, states, reasons;
 
         /// <summary>
         /// Parameters for browsing source control: collection id and a server path.
@@ -427,15 +427,15 @@ namespace TelroTor.TFS
 
         public override void undoTouched()
         {
-            ConfirmUndoUnlcok(MP_Button.MP_UndoButton);
+            ConfirmUndoUnlock(MP_Button.MP_UndoButton);
         }
 
         public override void unlockTouched()
         {
-            ConfirmUndoUnlcok(MP_Button.MP_UnlockButton);
+            ConfirmUndoUnlock(MP_Button.MP_UnlockButton);
         }
 
-        void ConfirmUndoUnlcok(MP_Button button)
+        void ConfirmUndoUnlock(MP_Button button)
         {
             if (!isRowSelected())
             {
@@ -445,7 +445,7 @@ namespace TelroTor.TFS
             // The confirmation text follows the button that was pressed.
             string message = ResourceManager.GetString(button == MP_Button.MP_UnlockButton ? Resource.String.unlockTheSelectedItem : Resource.String.undoTheSelectedItem);
             MessageHelper.ConfirmMessage(Fragment.MainActivity, ResourceManager.GetString(Resource.String.confirmation), message, ResourceManager.GetString(Resource.String.ok), ResourceManager.GetString(Resource.String.cancel), 
-                () => { UndoUnock(button); });
+                () => { UndoUnlock(button); });
         }
 
         public void GetWorkItemTypes(System.Action<List<string>> onComplete, DetailFragment detailFragment)
@@ -486,13 +486,13 @@ namespace TelroTor.TFS
             }
         }
 
-        public void GetValidUsers(System.Action<List<string>> onComplete, DetailFragment detailFragment)
+        public void GetAssignedTo(System.Action<List<string>> onComplete, DetailFragment detailFragment)
         {
-            if (validUsers == null)
+            if (assignedToUsers == null)
             {
                 // Same caching rule as GetWorkItemTypes. Users are scoped to the collection only,
                 // so no project is sent.
-                validUsers = new List<string>();
+                assignedToUsers = new List<string>();
                 List<object> paramList = new List<object>();
 
                 //CollectionId
@@ -502,10 +502,10 @@ namespace TelroTor.TFS
                 {
                     if (bridgeResponse?.SingleResponse?.Success == true)
                     {
-                        validUsers.AddRange(bridgeResponse.SingleResponse.Rows.Cast<string>());
+                        assignedToUsers.AddRange(bridgeResponse.SingleResponse.Rows.Cast<string>());
                     }
 
-                    onComplete(validUsers);
+                    onComplete(assignedToUsers);
                 }
 
                 BridgeRequest bridgeRequest = BridgeRequest.AppSingleBridgeRequest("BrideDex.Bridge.TFS.WorkItem, BrideDex.Bridge.TFS", "GetAssignedTo", paramList);
@@ -514,7 +514,7 @@ namespace TelroTor.TFS
             }
             else
             {
-                onComplete(validUsers);
+                onComplete(assignedToUsers);
             }
         }
 
@@ -810,9 +810,9 @@ namespace TelroTor.TFS
         /// Undo and Unlock both go to the bridge's Unlock method. The fourth parameter tells them
         /// apart.
         /// </summary>
-        void UndoUnock(MP_Button button)
+        void UndoUnlock(MP_Button button)
         {
-            string shelvesetName = GetColumnValueInScreen("SCREEN_TFS_PENDINGSET_ID", "Name", Fragment.Parent) as string;
+            string pendingSetName = GetColumnValueInScreen("SCREEN_TFS_PENDINGSET_ID", "Name", Fragment.Parent) as string;
             // An unlock request on an item whose IsLocked is false stops here with a message. Undo
             // proceeds whatever the lock state is.
             if (!Conversion.ToBool(GetColumnValueInScreen("SCREEN_TFS_PENDINGSET_CHANGES_ID", "IsLocked", Fragment.Parent) as string) && button == MP_Button.MP_UnlockButton)
@@ -830,7 +830,7 @@ namespace TelroTor.TFS
             {
                 //CollectionId
                 GetColumnValueInScreen("SCREEN_TFS_COLLECTION_ID", "Id", Fragment.Parent),
-                shelvesetName,
+                pendingSetName,
                 lockableItem,
                 undo
             };

@@ -78,7 +78,7 @@ namespace TelroTor.TFS
 		public override void getToken(object data)
 		{
 			Server server = (Server)data;
-			BridgeRequest tokenReqeust = BridgeRequest.RequestForTFSAppToken("MakeProg.Bridge.TFS.Connection, MakeProg.Bridge.TFS", "GetToken", server);
+			BridgeRequest tokenRequest = BridgeRequest.RequestForTFSAppToken("MakeProg.Bridge.TFS.Connection, MakeProg.Bridge.TFS", "GetToken", server);
 
 			Action<BridgeResponse> successHandler = (bridgeResponse) =>
 			{
@@ -89,8 +89,8 @@ namespace TelroTor.TFS
 				}
 			};
 
-			tokenReqeust.SetResponseHandler(Fragment, successHandler);
-			BridgeCaller.Invoke(tokenReqeust);
+			tokenRequest.SetResponseHandler(Fragment, successHandler);
+			BridgeCaller.Invoke(tokenRequest);
 		}
 	}
 }

@@ -90,8 +90,8 @@ namespace TelroTor.TFS
 			{
 				screenData.Title = "Queries";
 				// ChildScreen points back to this same screen, so query folders can be nested.
-				// DetermineChildScreen is also set, and the shown code does not say which of the
-				// two wins.
+				// DetermineChildScreen is also set; its handler returns this ChildScreen for
+				// folders and the query result screen otherwise.
 				screenData.ChildScreen = "SCREEN_TFS_QUERY_ID";
 				screenData.DataController = typeof(TFSBridgeDataController);
 				screenData.RowView = typeof(Adapters.ListAdapter);
@@ -103,7 +103,7 @@ namespace TelroTor.TFS
 				screenData.KeyFields = new string[] { "Name" };
 				// Parameters and the child screen are worked out by named handlers rather than
 				// fixed mappings. The queries screen is under the project home screen, so those
-				// handlers presumably supply the collection and project ids.
+				// handlers supply the collection id, the project name and the folder path.
 				screenData.DetermineBridgeParameters = "queryParameters";
 				screenData.DetermineChildScreen = "queryChildScreen";
 				screenData.AlternateRowView = typeof(Adapters.MetroAdapter);
@@ -119,7 +119,7 @@ namespace TelroTor.TFS
 				screenData.Image = "workitems";
 				screenData.TitleField = "Name";
 				// This screen has no fixed BridgeParameters; it relies entirely on the
-				// "executeQueryParameters" handler. It has no ChildScreen, so rows open in the
+				// "executeQueryParameters" handler. It has no ChildScreen; Add and Edit open the
 				// TFSWorkItemFragment set as DetailFragment.
 				screenData.DetermineBridgeParameters = "executeQueryParameters";
 				screenData.KeyFields = new string[] { "Id" };
@@ -499,7 +499,7 @@ namespace TelroTor.TFS
 				screenData.DetermineChildScreen = "shelvesetChangeseChildScreen";
 				screenData.AlternateRowView = typeof(Adapters.MetroAdapter);
 			}
-			// The same new instance is returned for every id, with no caching, so callers may
+			// A new instance is returned on every call, with no caching, so callers may
 			// change it without affecting other screens.
 			return screenData;
 		}

@@ -71,7 +71,7 @@ namespace TelroTor.TFS
             // would then throw.
             WorkItem workItem = data as WorkItem;
 
-            if (string.IsNullOrWhiteSpace((data as WorkItem).Title))
+            if (string.IsNullOrWhiteSpace(workItem.Title))
             {
                 validations.Add(ResourceManager.GetString(Resource.String.invalidTitle));
             }
@@ -137,7 +137,7 @@ namespace TelroTor.TFS
             }
             if (id == Resource.Id.SpinnerAssignedTo)
             {
-                bridgeDataController.GetValidUsers(onComplete, this);
+                bridgeDataController.GetAssignedTo(onComplete, this);
             }
             if (id == Resource.Id.SpinnerState)
             {

@@ -114,8 +114,7 @@ namespace TelroTor.Windows
         {
             if (Fragment.Screen.ID == "SCREEN_WIN_ACTIVE_DIRECTORY_USER_ID")
             {
-                var data = new WindowsUser();
-                GridFragment.ShowDetail(data);
+                GridFragment.ShowDetail(new WindowsUser());
             }
 
             if (Fragment.Screen.ID == "SCREEN_WIN_USER_MEMBEROF_ID")
@@ -324,7 +323,7 @@ namespace TelroTor.Windows
                 isActive
             };
 
-            Action<BridgeResponse> SaveResponse = delegate(BridgeResponse bridgeResponse)
+            Action<BridgeResponse> responseHandler = delegate(BridgeResponse bridgeResponse)
             {
                 if (bridgeResponse?.SingleResponse?.Success == true)
                 {
@@ -335,7 +334,7 @@ namespace TelroTor.Windows
 
             BridgeRequest bridgeRequest = BridgeRequest.AppSingleBridgeRequest("BrideDex.Bridge.Windows.ActiveDirectory, BrideDex.Bridge.Windows", "ChangeUserState", parameters);
 
-            bridgeRequest.SetResponseHandler(Fragment, SaveResponse);
+            bridgeRequest.SetResponseHandler(Fragment, responseHandler);
 
             BridgeCaller.Invoke(bridgeRequest);
         }
@@ -349,7 +348,7 @@ namespace TelroTor.Windows
                 DN
             };
 
-            Action<BridgeResponse> SaveResponse = delegate(BridgeResponse bridgeResponse)
+            Action<BridgeResponse> responseHandler = delegate(BridgeResponse bridgeResponse)
             {
                 if (bridgeResponse?.SingleResponse?.Success == true)
                 {
@@ -360,7 +359,7 @@ namespace TelroTor.Windows
 
             BridgeRequest bridgeRequest = BridgeRequest.AppSingleBridgeRequest("BrideDex.Bridge.Windows.ActiveDirectory, BrideDex.Bridge.Windows", "UnlockUser", parameters);
 
-            bridgeRequest.SetResponseHandler(Fragment, SaveResponse);
+            bridgeRequest.SetResponseHandler(Fragment, responseHandler);
 
             BridgeCaller.Invoke(bridgeRequest);
         }
@@ -396,7 +395,7 @@ namespace TelroTor.Windows
             parameters.Add(GetColumnValueInScreen("SCREEN_WIN_HYPERVISOR_ID", "Name", Fragment.Parent));
             parameters.Add(action);
 
-            Action<BridgeResponse> HPStateResponse = delegate(BridgeResponse bridgeResponse)
+            Action<BridgeResponse> stateResponse = delegate(BridgeResponse bridgeResponse)
             {
                 if (bridgeResponse?.SingleResponse?.Success == true)
                 {
@@ -407,7 +406,7 @@ namespace TelroTor.Windows
 
             BridgeRequest bridgeRequest = BridgeRequest.AppSingleBridgeRequest("BrideDex.Bridge.Windows.HyperVisor, BrideDex.Bridge.Windows", "ChangeVirtualMachineState", parameters);
 
-            bridgeRequest.SetResponseHandler(Fragment, HPStateResponse);
+            bridgeRequest.SetResponseHandler(Fragment, stateResponse);
             BridgeCaller.Invoke(bridgeRequest);
         }
 
@@ -436,7 +435,7 @@ namespace TelroTor.Windows
             parameters.Add(GetColumnValueInScreen("SCREEN_WIN_ESX_ID", "Path", Fragment.Parent));
             parameters.Add(action);
 
-            Action<BridgeResponse> HPStateResponse = delegate (BridgeResponse bridgeResponse)
+            Action<BridgeResponse> stateResponse = delegate (BridgeResponse bridgeResponse)
             {
                 if (bridgeResponse?.SingleResponse?.Success == true)
                 {
@@ -447,7 +446,7 @@ namespace TelroTor.Windows
 
             BridgeRequest bridgeRequest = BridgeRequest.AppSingleBridgeRequest("BrideDex.Bridge.Windows.VmxHost, BrideDex.Bridge.Windows", "ChangeGuestState", parameters);
 
-            bridgeRequest.SetResponseHandler(Fragment, HPStateResponse);
+            bridgeRequest.SetResponseHandler(Fragment, stateResponse);
             BridgeCaller.Invoke(bridgeRequest);
         }
 
@@ -459,7 +458,7 @@ namespace TelroTor.Windows
             parameters.Add(GetColumnValueInScreen("SCREEN_WIN_SERVICE_ID", "Name", Fragment.Parent));
             parameters.Add(action);
 
-            Action<BridgeResponse> HPStateResponse = delegate (BridgeResponse bridgeResponse)
+            Action<BridgeResponse> stateResponse = delegate (BridgeResponse bridgeResponse)
             {
                 if (bridgeResponse?.SingleResponse?.Success == true)
                 {
@@ -470,7 +469,7 @@ namespace TelroTor.Windows
 
             BridgeRequest bridgeRequest = BridgeRequest.AppSingleBridgeRequest("BrideDex.Bridge.Windows.Services, BrideDex.Bridge.Windows", "ChangeServiceStatus", parameters);
 
-            bridgeRequest.SetResponseHandler(Fragment, HPStateResponse);
+            bridgeRequest.SetResponseHandler(Fragment, stateResponse);
             BridgeCaller.Invoke(bridgeRequest);
         }
 
@@ -482,7 +481,7 @@ namespace TelroTor.Windows
             parameters.Add(GetColumnValueInScreen("SCREEN_WIN_ACTIVE_DIRECTORY_COMPUTER_ID", "Name", Fragment.Parent));
             parameters.Add(action);
 
-            Action<BridgeResponse> HPStateResponse = delegate (BridgeResponse bridgeResponse)
+            Action<BridgeResponse> stateResponse = delegate (BridgeResponse bridgeResponse)
             {
                 if (bridgeResponse?.SingleResponse?.Success == true)
                 {
@@ -493,7 +492,7 @@ namespace TelroTor.Windows
 
             BridgeRequest bridgeRequest = BridgeRequest.AppSingleBridgeRequest("BrideDex.Bridge.Windows.Computer, BrideDex.Bridge.Windows", "ChangeMachineState", parameters);
 
-            bridgeRequest.SetResponseHandler(Fragment, HPStateResponse);
+            bridgeRequest.SetResponseHandler(Fragment, stateResponse);
             BridgeCaller.Invoke(bridgeRequest);
         }
 
@@ -505,7 +504,7 @@ namespace TelroTor.Windows
             parameters.Add(GetColumnValueInScreen("SCREEN_WIN_IIS_SITE_ID", "Name", Fragment.Parent));
             parameters.Add(action);
 
-            Action<BridgeResponse> HPStateResponse = delegate (BridgeResponse bridgeResponse)
+            Action<BridgeResponse> stateResponse = delegate (BridgeResponse bridgeResponse)
             {
                 if (bridgeResponse?.SingleResponse?.Success == true)
                 {
@@ -516,7 +515,7 @@ namespace TelroTor.Windows
 
             BridgeRequest bridgeRequest = BridgeRequest.AppSingleBridgeRequest("BrideDex.Bridge.Windows.Sites, BrideDex.Bridge.Windows", "ChangeStatus", parameters);
 
-            bridgeRequest.SetResponseHandler(Fragment, HPStateResponse);
+            bridgeRequest.SetResponseHandler(Fragment, stateResponse);
             BridgeCaller.Invoke(bridgeRequest);
         }
 
@@ -528,7 +527,7 @@ namespace TelroTor.Windows
             parameters.Add(GetColumnValueInScreen("SCREEN_WIN_IIS_APPLICATION_POOL_ID", "Name", Fragment.Parent));
             parameters.Add(action);
 
-            Action<BridgeResponse> HPStateResponse = delegate (BridgeResponse bridgeResponse)
+            Action<BridgeResponse> stateResponse = delegate (BridgeResponse bridgeResponse)
             {
                 if (bridgeResponse?.SingleResponse?.Success == true)
                 {
@@ -539,7 +538,7 @@ namespace TelroTor.Windows
 
             BridgeRequest bridgeRequest = BridgeRequest.AppSingleBridgeRequest("BrideDex.Bridge.Windows.ApplicationPools, BrideDex.Bridge.Windows", "ChangeStatus", parameters);
 
-            bridgeRequest.SetResponseHandler(Fragment, HPStateResponse);
+            bridgeRequest.SetResponseHandler(Fragment, stateResponse);
             BridgeCaller.Invoke(bridgeRequest);
         }
 
@@ -605,7 +604,7 @@ namespace TelroTor.Windows
                 DN
             };
 
-            Action<BridgeResponse> SaveResponse = delegate(BridgeResponse bridgeResponse)
+            Action<BridgeResponse> responseHandler = delegate(BridgeResponse bridgeResponse)
             {
                 if (bridgeResponse?.SingleResponse?.Success == true)
                 {
@@ -619,7 +618,7 @@ namespace TelroTor.Windows
 
             BridgeRequest bridgeRequest = BridgeRequest.AppSingleBridgeRequest("BrideDex.Bridge.Windows.ActiveDirectory, BrideDex.Bridge.Windows", "RemoveUser", parameters);
 
-            bridgeRequest.SetResponseHandler(Fragment, SaveResponse);
+            bridgeRequest.SetResponseHandler(Fragment, responseHandler);
 
             BridgeCaller.Invoke(bridgeRequest);
         }
@@ -640,7 +639,7 @@ namespace TelroTor.Windows
                 "Yes"
             };
 
-            Action<BridgeResponse> SaveResponse = delegate(BridgeResponse bridgeResponse)
+            Action<BridgeResponse> responseHandler = delegate(BridgeResponse bridgeResponse)
             {
                 if (bridgeResponse?.SingleResponse?.Success == true)
                 {
@@ -652,7 +651,7 @@ namespace TelroTor.Windows
 
             BridgeRequest bridgeRequest = BridgeRequest.AppSingleBridgeRequest("BrideDex.Bridge.Windows.ActiveDirectory, BrideDex.Bridge.Windows", "AddRemoveUserToGroup", parameters);
 
-            bridgeRequest.SetResponseHandler(Fragment, SaveResponse);
+            bridgeRequest.SetResponseHandler(Fragment, responseHandler);
 
             BridgeCaller.Invoke(bridgeRequest);
         }

@@ -144,7 +144,7 @@ namespace TelroTor.Windows
         /// <summary>
         /// Windows get user member of
         /// </summary>
-        public const string WINDOWS_METHOD_USER_MEMEBEROF = "GetUserMemberof";
+        public const string WINDOWS_METHOD_USER_MEMBEROF = "GetUserMemberof";
 
         /// <summary>
         /// Windows add/remove user to/from a group

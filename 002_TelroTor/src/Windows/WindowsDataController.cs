@@ -112,7 +112,7 @@ namespace TelroTor.Windows
         {
             Server server = (Server)data;
 
-            BridgeRequest bridgeOut = BridgeRequest.RequestForWindowsAppToken(
+            BridgeRequest tokenRequest = BridgeRequest.RequestForWindowsAppToken(
                 "BrideDex.Bridge.Windows.Token, BrideDex.Bridge.Windows",
                 "GetToken",
                 server);
@@ -127,9 +127,9 @@ namespace TelroTor.Windows
                 }
             };
 
-            bridgeOut.SetResponseHandler(Fragment, responseHandler);
+            tokenRequest.SetResponseHandler(Fragment, responseHandler);
 
-            BridgeCaller.Invoke(bridgeOut);
+            BridgeCaller.Invoke(tokenRequest);
         }
     }
 }

@@ -60,8 +60,8 @@ namespace TelroTor.Windows
 				
 				screenData.Buttons = new MP_Button[] { MP_Button.MP_SearchButton, MP_Button.MP_DetailButton, MP_Button.MP_MailButton, MP_Button.MP_HomeButton, MP_Button.MP_RefreshButton, MP_Button.MP_StartButton, MP_Button.MP_StopButton, MP_Button.MP_PauseButton, MP_Button.MP_RestartButton, MP_Button.MP_ExpandCollapse };
 				screenData.Image = "services";
-				// KeyFields names the row property that identifies an item; toolbar actions such
-				// as Start or Stop depend on this value matching a field the bridge returns.
+				// KeyFields names the row property that captions an item on its tile and in its
+				// row detail.
 				screenData.KeyFields = new string[] {"Name"};
 				screenData.ToolbarMethod = "showServiceAction";
 				screenData.AlternateRowView = typeof(MetroAdapter);
@@ -315,8 +315,8 @@ namespace TelroTor.Windows
 				// DN is filled in from the user selected on the Users screen, so MemberOf requires
 				// that screen to come first in the navigation.
 				screenData.BridgeParameters.Add("DN", "SCREEN_WIN_ACTIVE_DIRECTORY_USER_ID");
-				// Rows here are keyed by Group, so Delete acts on a membership instead of on a
-				// user.
+				// Rows here are captioned by Group; Delete removes the user from the selected
+				// row's group.
 				screenData.KeyFields = new string[] { "Group" };
                 screenData.AlternateRowView = typeof(MetroAdapter);
 
@@ -391,8 +391,8 @@ namespace TelroTor.Windows
 				screenData.Buttons = new MP_Button[] { MP_Button.MP_SearchButton, MP_Button.MP_DetailButton, MP_Button.MP_MailButton, MP_Button.MP_HomeButton, MP_Button.MP_RefreshButton, MP_Button.MP_StopButton, MP_Button.MP_StartButton, MP_Button.MP_SuspendButton, MP_Button.MP_ExpandCollapse };
 				screenData.Image = "esx";
 				screenData.ToolbarMethod = "showComputerAction";
-				// ESX rows are keyed by Guest, whereas Hyper-V rows are keyed by Name, so key
-				// lookups in the shared handler differ between the two screens.
+				// ESX rows are captioned by Guest, whereas Hyper-V rows are captioned by Name; the
+				// shared handler finds ESX machines by Path and Hyper-V machines by Name.
 				screenData.KeyFields = new string[] { "Guest" };
                 screenData.AlternateRowView = typeof(MetroAdapter);
 
