@@ -68,7 +68,7 @@ namespace TelroTor.Adapters
                 if (!string.IsNullOrWhiteSpace(image))
                 {
                     ivMetro.SetImageResource(ResourceManager.getResId(image, typeof(Resource.Drawable)));
-                    ivMetro.SetColorFilter(new LightingColorFilter((int)Color.White, (int)TelroTorApplication.CurrentApplication.TintColor));
+                    ivMetro.SetColorFilter(new LightingColorFilter(Color.White, TelroTorApplication.CurrentApplication.TintColor));
                 }
 
                 // Set cell title
@@ -96,7 +96,7 @@ namespace TelroTor.Adapters
                 // Set cell info image
                 ImageView ivInfo = layout.FindViewById<ImageView>(Resource.Id.imageInfo);
                 ivInfo.SetImageResource(ResourceManager.getResId("info", typeof(Resource.Drawable)));
-                ivInfo.SetColorFilter(new LightingColorFilter((int)Color.White, (int)TelroTorApplication.CurrentApplication.TintColor));
+                ivInfo.SetColorFilter(new LightingColorFilter(Color.White, TelroTorApplication.CurrentApplication.TintColor));
                 ivInfo.Tag = position;
                 if (convertView == null)
                 {

@@ -15,7 +15,7 @@ namespace TelroTor.Controls
         public override void SetImageResource(int resId)
         {
             base.SetImageResource(resId);
-            SetColorFilter(new LightingColorFilter((int)Color.White, (int)TelroTorApplication.CurrentApplication.TintColor));
+            SetColorFilter(new LightingColorFilter(Color.White, TelroTorApplication.CurrentApplication.TintColor));
         }
 
         /// <summary>

@@ -35,7 +35,7 @@ namespace TelroTor.Controls
             base.SetImageResource(resId);
             // The lighting filter multiplies by white and adds the tint, which turns the black
             // artwork into the theme color.
-            SetColorFilter(new LightingColorFilter((int)Color.White, (int)TelroTorApplication.CurrentApplication.TintColor));
+            SetColorFilter(new LightingColorFilter(Color.White, TelroTorApplication.CurrentApplication.TintColor));
         }
 
         private void SetImage()
